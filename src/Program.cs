@@ -1,0 +1,21 @@
+namespace PolyWobble
+{
+#if WINDOWS || LINUX || MAC
+	/// <summary>
+	/// The main class.
+	/// </summary>
+	static class Program
+	{
+		/// <summary>
+		/// The main entry point for the application.
+		/// </summary>
+		static void Main(string[] args)
+		{
+			using (Game1 game = new Game1())
+			{
+				game.Run();
+			}
+		}
+	}
+#endif
+}
