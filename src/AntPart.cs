@@ -122,7 +122,7 @@ namespace PolyWobble
                 {
                     if (part.partNum != partNum)
                     {
-                        if (part.type == GamePart.pt.homePlate) boundingSize = 100;
+                        if (part.type == pt.homePlate) boundingSize = 100;
                         else boundingSize = 20;
 
                         if (nwPos.Intersects(

@@ -353,7 +353,7 @@ namespace PolyWobble
                         BotStatus = (int)Bot.PrepareToPose1;
                         // The text box is read, changed and written back, because edits to a
                         // struct copy would not reach the list.
-                        TextBox tb = level.TextBoxList[quizReadyBox];
+                        BoxData tb = level.TextBoxList[quizReadyBox];
                         tb.text = "What is this? (1 of " + quizList.Count.ToString() + ")";
                         level.TextBoxList[quizReadyBox] = tb;
                         ScreenPrinter.ShowTextBox(level, "QuizReady");
@@ -490,7 +490,7 @@ namespace PolyWobble
                                     polyToShowName = level.TextBoxList[polyToShow + boxBase].title;
                                     currentSelection = 0;
                                     BotStatus = (int)Bot.PrepareToPose1;
-                                    TextBox tb = level.TextBoxList[quizReadyBox];
+                                    BoxData tb = level.TextBoxList[quizReadyBox];
                                     // quizInx is zero-based, so it shows +1; after the 3rd
                                     // question is right the box reads "4 of N".
                                     tb.text = "Good. What is this? (" + (quizInx + 1).ToString() + " of " + quizList.Count.ToString() + ")";
@@ -527,7 +527,7 @@ namespace PolyWobble
                                         Sounds.queuedComments.Add(polyToShow.ToString());
                                         Sounds.PlayQueuedComments();
                                     }
-                                    TextBox tb = level.TextBoxList[quizReadyBox];
+                                    BoxData tb = level.TextBoxList[quizReadyBox];
                                     tb.text = "No. That's a " + polyToShowName;
                                     level.TextBoxList[quizReadyBox] = tb;
                                     ScreenPrinter.ShowTextBox(level, "QuizReady");
@@ -600,7 +600,7 @@ namespace PolyWobble
                                     case 2: Progress.Quiz2Complete = true; break;
                                     case 3: Progress.Quiz3Complete = true; break;
                                 }
-                                Global.PushScreenOntoStack((int)ScreenInfo.Congratulations);
+                                Global.PushScreenOntoStack(Global.cSaveSettings);
                             }
                             else
                             {
@@ -608,7 +608,7 @@ namespace PolyWobble
                                 // in quiz order, and its title is rewritten with the score.
                                 // quizInx is the number of questions asked, for example "You Got 7
                                 // of 9 Correct".
-                                TextBox tb = level.TextBoxList[quizFirstFailBox + quizNum - 1];
+                                BoxData tb = level.TextBoxList[quizFirstFailBox + quizNum - 1];
                                 tb.title = "You Got " + correctCount.ToString() + " of " + quizInx.ToString() + " Correct";
                                 level.TextBoxList[quizFirstFailBox + quizNum - 1] = tb;
                                 ScreenPrinter.ShowTextBox(level, "Quiz" + quizNum.ToString() + "Fail");
@@ -687,7 +687,7 @@ namespace PolyWobble
                                 polyToShowName = level.TextBoxList[polyToShow + boxBase].title;
                                 currentSelection = 0;
                                 BotStatus = (int)Bot.PrepareToPose1;
-                                TextBox tb = level.TextBoxList[quizReadyBox];
+                                BoxData tb = level.TextBoxList[quizReadyBox];
                                 tb.text = "What is this? (" + (quizInx + 1).ToString() + " of " + quizList.Count.ToString() + ")";
                                 level.TextBoxList[quizReadyBox] = tb;
                                 ScreenPrinter.ShowTextBox(level, "QuizReady");

@@ -1430,7 +1430,7 @@ namespace PolyWobble
 
 
 			device.Clear(ClearOptions.Target  | ClearOptions.DepthBuffer, Color.Black, 1, 0);
-			device.RenderState.DepthBufferEnable = true;
+			device.DepthStencilState = DepthStencilState.Default;
 			Matrix World;
 
 			World = Matrix.Identity;

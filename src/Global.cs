@@ -95,6 +95,11 @@ namespace PolyWobble
 
 		public static bool ReMakeMainMenu = false;
 
+		/// <summary>
+		/// Folder prefix of the trial ending picture's asset name; empty for the one picture shipped.
+		/// </summary>
+		public static string PathID = "";
+
 		public static string debugString = "";
 
 		public static bool Debug = false;

@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Storage;
-using BloomPostprocess;
 
 namespace PolyWobble
 {
@@ -586,7 +585,7 @@ namespace PolyWobble
                     AddATile(x, y, ul, ur, ll, lr);
                 }
             }
-            myVertexDeclaration = new VertexDeclaration(device, VertexPositionNormalTexture.VertexElements);
+            myVertexDeclaration = VertexPositionNormalTexture.VertexDeclaration;
         }
 
         private static void BuildLandscape2()
@@ -730,7 +729,7 @@ namespace PolyWobble
                     }
                 }
             }
-            myVertexDeclaration = new VertexDeclaration(device, VertexPositionNormalTexture.VertexElements);
+            myVertexDeclaration = VertexPositionNormalTexture.VertexDeclaration;
         }
 
         /// <summary>
@@ -751,7 +750,7 @@ namespace PolyWobble
                     AddATile3(x, y, ul, ur, ll, lr);
                 }
             }
-            myVertexDeclaration = new VertexDeclaration(device, VertexPositionNormalTexture.VertexElements);
+            myVertexDeclaration = VertexPositionNormalTexture.VertexDeclaration;
         }
 
         private static void BuildLandscape4()
@@ -888,7 +887,7 @@ namespace PolyWobble
                     }
                 }
             }
-            myVertexDeclaration = new VertexDeclaration(device, VertexPositionNormalTexture.VertexElements);
+            myVertexDeclaration = VertexPositionNormalTexture.VertexDeclaration;
         }
 
         private static void BuildLandscape5()
@@ -1018,7 +1017,7 @@ namespace PolyWobble
                     }
                 }
             }
-            myVertexDeclaration = new VertexDeclaration(device, VertexPositionNormalTexture.VertexElements);
+            myVertexDeclaration = VertexPositionNormalTexture.VertexDeclaration;
         }
 
 
@@ -1622,7 +1621,7 @@ namespace PolyWobble
         /// </summary>
         public static void CopyToBuffers()
         {
-            myVertexBuffer = new VertexBuffer(device, vertices.Length * VertexPositionNormalTexture.SizeInBytes, BufferUsage.WriteOnly);
+            myVertexBuffer = new VertexBuffer(device, VertexPositionNormalTexture.VertexDeclaration, vertices.Length, BufferUsage.WriteOnly);
             myVertexBuffer.SetData(vertices);
 
             myIndexBuffer = new IndexBuffer(device, typeof(short), indices.Length, BufferUsage.WriteOnly);
@@ -1649,9 +1648,8 @@ namespace PolyWobble
             }
 
             effect.Parameters["xTexture"].SetValue(worldTexture);
-            effect.CommitChanges();
+            effect.CurrentTechnique.Passes[0].Apply();
 
-            device.VertexDeclaration = myVertexDeclaration;
             device.Indices = myIndexBuffer;
 
             // Flattening lowers every vertex inside 0<X<3000 and -3000<Z<0 by FlattenIncrement
@@ -1712,9 +1710,9 @@ namespace PolyWobble
                 // Changed vertices are uploaded again on every flattening frame.
                 myVertexBuffer.SetData(vertices);
             }
-            device.Vertices[0].SetSource(myVertexBuffer, 0, VertexPositionNormalTexture.SizeInBytes);
+            device.SetVertexBuffer(myVertexBuffer);
             device.DrawIndexedPrimitives(PrimitiveType.TriangleList,
-                0, 0, vertices.Length, 0, indices.Length / 3);
+                0, 0, indices.Length / 3);
 
         }
 

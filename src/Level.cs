@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 using System.Xml.Serialization;
 
@@ -968,31 +967,25 @@ namespace PolyWobble
         public void Draw(Matrix projectionMatrix, GraphicsDevice device, Effect effect)
         {
             /* Draws the landscape, partly due to changed RenderStates */
-            effect.Begin();
             foreach (EffectPass pass in effect.CurrentTechnique.Passes) //must set shader rendering passes if running "Shader 3.0"
             {
-                pass.Begin();
+                pass.Apply();
                 // The skybox is drawn in its own effect pass before lighting is turned on.
                 if (mShowSkybox)
                     Skybox.DrawSkybox(device, effect, projectionMatrix);
-                pass.End();
             }
-            effect.End();
 
             /* turns on effect lighting */
             effect.Parameters["xEnableLighting"].SetValue(true);
             effect.Parameters["xLightDirection"].SetValue(Global.LandLightDirection);
             effect.Parameters["xAmbient"].SetValue(Global.LandAmbientLight);
 
-            effect.Begin();
             foreach (EffectPass pass in effect.CurrentTechnique.Passes) //must set shader rendering passes if running "Shader 3.0"
             {
-                pass.Begin();
+                pass.Apply();
                 if (mShowLandscape)
                     Landscape.DrawLandscape(effect, this);
-                pass.End();
             }
-            effect.End();
 
             //Draws the terrain heights using cubes
             if (Global.ShowLandscapeHeights == true)
@@ -1004,9 +997,9 @@ namespace PolyWobble
             if (LevelEdit.ShowPartEditor == true)
                 LevelEdit.ShowEditInfo(projectionMatrix, device, this);
             // draw the text: but first reset the renderstate, which was changed for the polyhedra and the wireframe above
-            device.RenderState.DepthBufferEnable = false;
+            device.DepthStencilState = DepthStencilState.None;
             ScreenPrinter.DrawText();
-            device.RenderState.DepthBufferEnable = true;
+            device.DepthStencilState = DepthStencilState.Default;
             // The print list is cleared every frame, so text must be queued again each frame to
             // stay visible.
             ScreenPrinter.ClearList();
@@ -1023,7 +1016,7 @@ namespace PolyWobble
         public void DrawParts(Matrix projectionMatrix, GraphicsDevice device)
         {
             // Nothing in the scene is drawn on the credits screen.
-            if (LevelQuestions.QuestionStatus == QuestionaireStates.fileData) // Credits screen
+            if (LevelQuestions.QuestionStatus == QuestionStates.fileData) // Credits screen
                 return;
             Matrix preProjection = projectionMatrix;
             preProjection.M11 = preProjection.M11 * 1;
@@ -1065,7 +1058,7 @@ namespace PolyWobble
                     TreeTrunkPart.DrawInstancedTreeTrunks(projectionMatrix);
                     TreeTopPart.DrawInstancedTreeTops(projectionMatrix);
                     AppleTreePart.DrawInstancedAppleTrees(projectionMatrix);
-                    if (LevelQuestions.QuestionStatus < QuestionaireStates.intro) // not the questions/chase poly!  Because then other parts might appear in Polyhedra.DrawPolyParts()
+                    if (LevelQuestions.QuestionStatus < QuestionStates.intro) // not the questions/chase poly!  Because then other parts might appear in Polyhedra.DrawPolyParts()
                     {
                         ParkPostPart.DrawInstancedParkPosts(projectionMatrix);
                         SpinnerPart.DrawAllSpinners(ViewFrustrum, ModelList);
@@ -1120,7 +1113,7 @@ namespace PolyWobble
                     position.Y -= 100;
                     GamePart part = GameParts[d];
                     Vector3 rotation1 = part.rotation1;
-                    device.RenderState.CullMode = CullMode.CullCounterClockwiseFace;
+                    device.RasterizerState = RasterizerState.CullCounterClockwise;
                     Model model = ModelList[GameParts[d].modelInx].model;
                     Matrix[] modelTransforms = ModelList[GameParts[d].modelInx].modelTransforms;
                     Matrix scaleMatrix = Matrix.CreateScale(part.scale1);

@@ -262,7 +262,7 @@ namespace PolyWobble
                                 Vector3 polyMoveToPos = new Vector3(2716.94f, 250, -2709.88f);
                                 foreach (GamePart part in level.GameParts)
                                 {
-                                    if (part.type == PartTypes.pt.chasePoly)
+                                    if (part.type == pt.chasePoly)
                                     {
                                         Polyhedra.SetupFloatPolyTo((Polyhedra)part, polyMoveToPos, 265);
                                         n++;
@@ -307,7 +307,7 @@ namespace PolyWobble
                                 Vector3 polyMoveToPos = new Vector3(2716.94f, 250, -2709.88f);
                                 foreach (GamePart part in level.GameParts)
                                 {
-                                    if (part.type == PartTypes.pt.chasePoly)
+                                    if (part.type == pt.chasePoly)
                                     {
                                         polyChase = (PolyChasePart)part;
                                         // Restarts each float from the gathering point and sends
@@ -602,10 +602,10 @@ namespace PolyWobble
  
                             foreach (GamePart part in GameParts)
                             {
-                                if (part.type == PartTypes.pt.fancyPoly)
+                                if (part.type == pt.fancyPoly)
                                 {
                                     Geometric.CreateOrientedBoundingBox(level.ModelList[part.modelInx].model, part);
-                                } else if (part.type != PartTypes.pt.chasePoly)
+                                } else if (part.type != pt.chasePoly)
                                 {
                                     for (int i = 0; i < 8; i++)
                                     {
@@ -764,9 +764,9 @@ namespace PolyWobble
             }
             foreach (GamePart part in GameParts)
             {
-                if (part.type == PartTypes.pt.ghostPoly) // Make shadow polys solid again
+                if (part.type == pt.ghostPoly) // Make shadow polys solid again
                 {
-                    part.type = PartTypes.pt.fancyPoly;
+                    part.type = pt.fancyPoly;
                     ((Polyhedra)part).texturePatterns = ((Polyhedra)part).texturePatterns2;
                     // Stepping the texture forward and then back re-applies it without changing
                     // the net index, so the swapped patterns take effect.
@@ -1069,7 +1069,7 @@ namespace PolyWobble
             {
                 switch (part.type)
                 {
-                    case PartTypes.pt.fancyPoly:
+                    case pt.fancyPoly:
                         {
                             PolyGhostPart fancyPoly = (PolyGhostPart)part;
                             float radius = 5.0f;
@@ -1133,7 +1133,7 @@ namespace PolyWobble
                             }
                             break;
                         }
-                    case PartTypes.pt.chasePoly:
+                    case pt.chasePoly:
                         {
                             // Finishing is checked only in the walking states, using distance on
                             // the ground plane (Y set to 0) from the previous camera position.

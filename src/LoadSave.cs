@@ -821,7 +821,7 @@ namespace PolyWobble
         public static List<MovieData> LoadMovieFrom(string fileID, bool LoadFromTest)
         {     
             List<MovieData> result = new List<MovieData>();
-            string path = Microsoft.Xna.Framework.Storage.StorageContainer.TitleLocation + "\\Garden\\" + fileID;
+            string path = Path.Combine(Microsoft.Xna.Framework.Storage.StorageContainer.TitleLocation, "Garden", fileID);
             if (LoadFromTest)
                 path = "C:\\Test\\" + fileID;
             // The first call fixes the path in RecordPlay.movieName. Later calls ignore fileID and

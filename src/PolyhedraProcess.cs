@@ -118,7 +118,7 @@ namespace PolyWobble
 
             // Culling is off so both faces of ghosts and no-cull polys draw. It is then reset to
             // counter-clockwise culling, which later drawing expects.
-            device.RenderState.CullMode = CullMode.None;
+            device.RasterizerState = RasterizerState.CullNone;
             foreach (KeyValuePair<float, int> v in which)
             {
                 int i = v.Value;
@@ -143,12 +143,12 @@ namespace PolyWobble
                     }
                 }
             }
-            device.RenderState.CullMode = CullMode.CullCounterClockwiseFace;
+            device.RasterizerState = RasterizerState.CullCounterClockwise;
         }
 
         static void DrawPolysNoCulling(BoundingFrustum ViewFrustrum, List<ModelData> ModelList, GraphicsDevice device)
         {
-            device.RenderState.CullMode = CullMode.None;
+            device.RasterizerState = RasterizerState.CullNone;
             ContainmentType result;
 
 
@@ -177,7 +177,7 @@ namespace PolyWobble
                     }
                 }
             }
-            device.RenderState.CullMode = CullMode.CullCounterClockwiseFace;
+            device.RasterizerState = RasterizerState.CullCounterClockwise;
         }
 
 

@@ -274,7 +274,7 @@ namespace PolyWobble
                     movingToStart = false;
                     endMovie = false;
                     movingToEnd = false;
-                    BotLogic.BotStatus = BotLogic.bot.RotatePoly;
+                    BotLogic.BotStatus = (int)Bot.RotatePoly;
                     PlayGameMovie = true;
                     GamePlay.SetGardenSpecialStatus(0);
                     ScreenPrinter.ClearListForSure();
@@ -425,7 +425,7 @@ namespace PolyWobble
             {
                 if (level != null)
                     RestorePolyTextureSettings(level);
-                BotLogic.BotStatus = BotLogic.bot.RotatePoly;
+                BotLogic.BotStatus = (int)Bot.RotatePoly;
                 GamePlay.SetGardenSpecialStatus(0);
                 ScreenPrinter.ClearListForSure();
                 Sounds.ClearQueuedComments();

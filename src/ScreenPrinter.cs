@@ -1174,7 +1174,7 @@ namespace PolyWobble
             Rectangle r=new Rectangle(0, 0, Global.windowWidth, Global.windowHeight);
        
             spriteBatch.Draw(FlashBackTex, r,
-                                    new Color(255, 0, 0, Global.HitScreenRedTransparency));
+                                    Color.Red * (Global.HitScreenRedTransparency / 255f));
             // Fades by 2 alpha per call and stops at zero, so a full 255 tint lasts about 128
             // frames.
             Global.HitScreenRedTransparency-=2;

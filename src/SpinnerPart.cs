@@ -236,7 +236,7 @@ namespace PolyWobble
         public static void DrawAllSpinners(BoundingFrustum ViewFrustrum, List<ModelData> ModelList)
         {
             // when question are in spinner positions should not be drawn
-            if (noSpinners || LevelQuestions.QuestionStatus > QuestionStatus.chooseQuestIn )
+            if (noSpinners || LevelQuestions.QuestionStatus > QuestionStates.chooseQuestIn )
                 return;
             // the first spinner in the list determines what the source bone for the model drawing
             if (!GamePart.GameParts[GamePart.level.SpinnerList[0]].visible)

@@ -192,7 +192,7 @@ namespace PolyWobble
             int textureSize = 16;
             Texture2D texture;
             Color[] data = new Color[textureSize * textureSize];
-            texture = new Texture2D(device, textureSize, textureSize, 1, TextureUsage.None, SurfaceFormat.Color);
+            texture = new Texture2D(device, textureSize, textureSize, false, SurfaceFormat.Color);
             // The nested loops cover every index from 0 to 255 once. The result is the same as
             // filling data in a single pass.
             for (int pixel = 0; pixel < textureSize; pixel++)
