@@ -11,6 +11,8 @@ namespace PolyWobble
 		/// </summary>
 		static void Main(string[] args)
 		{
+			// On the desktop the game reads the keyboard and mouse.
+			Global.WindowsGame = true;
 			using (Game1 game = new Game1())
 			{
 				game.Run();
