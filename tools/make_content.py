@@ -294,7 +294,7 @@ def tour(n):
 # ---------------------------------------------------------------- the game's asset list
 MENUES = {'Menues\\darkGrayTrans': (32, 32, (45, 45, 45, 180)), 'Menues\\white': (16, 16, (255, 255, 255, 255)),
           'Menues\\pink': (16, 16, (255, 192, 203, 255)), 'Menues\\lock3': (64, 64, (110, 110, 120, 255)),
-          'Menues\\polywobble': (256, 128, (120, 60, 160, 255)), 'Menues\\EndingSplash': (640, 360, (30, 40, 90, 255)),
+          'Menues\\EndingSplash': (640, 360, (30, 40, 90, 255)),
           'buttons\\ButtonA': (32, 32, (40, 170, 40, 255)), 'buttons\\ButtonB': (32, 32, (200, 40, 40, 255)),
           'buttons\\ButtonX': (32, 32, (40, 80, 200, 255)), 'buttons\\ButtonY': (32, 32, (220, 200, 30, 255)),
           'Skies\\blueSky': (64, 64, (120, 170, 235, 255)), 'Skies\\nightSky': (64, 64, (15, 20, 50, 255)),
@@ -330,6 +330,8 @@ STAIR, SLIDE = (82, 246, 225, 255), (110, 254, 134, 255)
 def main():
     for name, (w, h, c) in MENUES.items():
         texture(name, w, h, c)
+    # The title picture is drawn over the menus: only its frame is opaque.
+    texture('Menues\\polywobble', 256, 128, pixel=lambda x, y: (120, 60, 160, 255) if min(x, y, 255 - x, 127 - y) < 4 else (0, 0, 0, 0))
     for t in MODEL_TEXTURES:
         texture('Models\\' + t, 192 if t == 'Keys' else 64, 32 if t == 'Keys' else 64, colour_of(t))
     for t in POLY_TEXTURES:
