@@ -1215,6 +1215,9 @@ namespace PolyWobble
             // Camera input runs before the game update, so the game logic sees this frame's camera
             // position.
             Inputs.AdjustCamera(timeDifference, device, ref mHillClimbing, GameParts);
+            // The part editor takes its keys every frame while it is switched on.
+            if (LevelEdit.ShowPartEditor)
+                LevelEdit.PartManipulation(this, Content);
             GamePlay.UpdateGame(projectionMatrix, this, mHillClimbing, Inputs.gamePadState);
         }
         /// <summary>

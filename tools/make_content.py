@@ -218,6 +218,12 @@ def song(name):
     write_xnb('Audio\\' + base, [reader('SongReader', 'Microsoft.Xna.Framework'), reader('Int32Reader', 'Microsoft.Xna.Framework')],
               s7(1) + xstr(base + '.ogg') + s7(2) + struct.pack('<i', 2000))
 
+def sound_effect(name):
+    pcm = silence(0.2)
+    fmt = struct.pack('<HHIIHH', 1, 1, RATE, RATE * 2, 2, 16)
+    write_xnb(name, [reader('SoundEffectReader', 'Microsoft.Xna.Framework')],
+              s7(1) + struct.pack('<i', len(fmt)) + fmt + struct.pack('<i', len(pcm)) + pcm + struct.pack('<iii', 0, len(pcm) // 2, 200))
+
 CATEGORIES = ['Sounds', 'Robots', 'Comments', 'Polyhedra', 'Tours']
 FULL_VOLUME = 180   # XACT's byte for 0 dB
 
@@ -360,6 +366,8 @@ def main():
     for s in ('dncefool', 'nazca', 'ffsbat', 'birdsong2'):
         song(s)
     xact(CUES)
+    for s in ('UpNote', 'Squawk', 'DownNote'):
+        sound_effect('Edit\\' + s)
     for n in range(4):
         tour(n)
 

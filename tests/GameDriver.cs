@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using PolyWobble;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PolyWobble.Tests
+{
+    /// <summary>
+    /// One running Game1 for the whole run (a display is needed: Xvfb), started as Program.Main
+    /// starts it, and driven frame by frame through its own screen stack. Keys are fed to
+    /// MonoGame's keyboard the way its window events feed it.
+    /// </summary>
+    public sealed class GameDriver : IDisposable
+    {
+        public readonly Game1 Game;
+        static readonly MethodInfo setKeys = typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static);
+
+        public GameDriver()
+        {
+            Global.WindowsGame = true;
+            Game = new Game1();
+            Frames(3);
+        }
+
+        public static int Screen(string name)
+        {
+            return (int)typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+
+        public int Top { get { return Global.screenStack.Peek(); } }
+
+        public object Field(string name)
+        {
+            return typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
+        }
+
+        public void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+                Game.RunOneFrame();
+        }
+
+        public void Hold(params Keys[] keys)
+        {
+            setKeys.Invoke(null, new object[] { new List<Keys>(keys) });
+        }
+
+        /// <summary>Presses and releases a key, a frame each, then lets the game settle.</summary>
+        public void Press(Keys key, int settle = 2)
+        {
+            Hold(key);
+            Frames(1);
+            Hold();
+            Frames(settle);
+        }
+
+        /// <summary>Runs frames until the condition holds, failing after the given count.</summary>
+        public void Until(Func<bool> condition, int maxFrames = 600)
+        {
+            for (int i = 0; i < maxFrames && !condition(); i++)
+                Game.RunOneFrame();
+            Assert.True(condition(), "the game did not get there in " + maxFrames + " frames");
+        }
+
+        /// <summary>From wherever the game is, back to its main menu in trial mode.</summary>
+        public void ToMainMenu(bool trial = true)
+        {
+            Guide.SimulateTrialMode = trial;
+            if (Top == Screen("cSplash"))
+                Press(Keys.Enter);
+            Until(() => Top == Screen("cMainMenu") || Top == Screen("cPause"));
+            if (Top == Screen("cPause"))
+            {
+                SelectAndPress("mPause", "Return to Menu");
+                Until(() => Top == Screen("cMainMenu"));
+            }
+            Frames(2);
+        }
+
+        /// <summary>Moves the named menu's selection to the item with that text and presses Enter.</summary>
+        public void SelectAndPress(string menuField, string text)
+        {
+            hhMenu menu = (hhMenu)Field(menuField);
+            int item = menu.MenuItems.FindIndex(m => m.text == text);
+            Assert.True(item >= 0, text + " is not on the menu");
+            menu.selectedItem = item;
+            // The menu follows a mouse that has moved over one of its items; keep it off them.
+            Mouse.SetPosition(0, 0);
+            Press(Keys.Enter);
+        }
+
+        public void Dispose()
+        {
+            Hold();
+            Game.Dispose();
+        }
+    }
+
+    [CollectionDefinition("game")]
+    public class GameCollection : ICollectionFixture<GameDriver> { }
+}
