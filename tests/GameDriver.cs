@@ -67,18 +67,22 @@ namespace PolyWobble.Tests
             Assert.True(condition(), "the game did not get there in " + maxFrames + " frames");
         }
 
-        /// <summary>From wherever the game is, back to its main menu in trial mode.</summary>
+        /// <summary>From wherever the game is, back to its main menu, as a player would get there.</summary>
         public void ToMainMenu(bool trial = true)
         {
             Guide.SimulateTrialMode = trial;
-            if (Top == Screen("cSplash"))
-                Press(Keys.Enter);
-            Until(() => Top == Screen("cMainMenu") || Top == Screen("cPause"));
-            if (Top == Screen("cPause"))
+            for (int i = 0; i < 20 && Top != Screen("cMainMenu"); i++)
             {
-                SelectAndPress("mPause", "Return to Menu");
-                Until(() => Top == Screen("cMainMenu"));
+                if (Top == Screen("cSplash"))
+                    Press(Keys.Enter);
+                else if (Top >= Screen("cLevel1") && Top <= Screen("cLevel5"))
+                    Press(Keys.Escape);
+                else if (Top == Screen("cPause"))
+                    SelectAndPress("mPause", "Return to Menu");
+                else
+                    Frames(5);
             }
+            Assert.Equal(Screen("cMainMenu"), Top);
             Frames(2);
         }
 
@@ -89,8 +93,8 @@ namespace PolyWobble.Tests
             int item = menu.MenuItems.FindIndex(m => m.text == text);
             Assert.True(item >= 0, text + " is not on the menu");
             menu.selectedItem = item;
-            // The menu follows a mouse that has moved over one of its items; keep it off them.
-            Mouse.SetPosition(0, 0);
+            // The menu follows a mouse that has moved over one of its items; keep it off them (and off the empty boxes at 0,0).
+            Mouse.SetPosition(1, 1);
             Press(Keys.Enter);
         }
 
