@@ -427,6 +427,9 @@ namespace PolyWobble
 									Global.LdSv.InitializeLevelTimings();
 									LoadSave.saveAndLoadNothing = true;
 								}
+								// The wait is over here too; left set, it would make a later
+								// lost-device screen give up at once.
+								WaitingForStorageDevice = false;
 								Global.PopScreenFromStack();
 							}
 						}

@@ -18,12 +18,18 @@ namespace PolyWobble.Tests
     public sealed class GameDriver : IDisposable
     {
         public readonly Game1 Game;
+        /// <summary>How often the game asked to end; the driver keeps it running for the next test.</summary>
+        public int ExitRequests;
+        /// <summary>The storage stand-in's folder for this run, under a data folder of the tests' own.</summary>
+        public readonly string DataFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "PolyWobbleTests" + Environment.ProcessId);
         static readonly MethodInfo setKeys = typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static);
 
         public GameDriver()
         {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", DataFolder);
             Global.WindowsGame = true;
             Game = new Game1();
+            Game.Exiting += (sender, e) => { ExitRequests++; e.Cancel = true; };
             Frames(3);
         }
 
@@ -79,15 +85,54 @@ namespace PolyWobble.Tests
                     Press(Keys.Escape);
                 else if (Top == Screen("cPause"))
                     SelectAndPress("mPause", "Return to Menu");
+                else if (Top == Screen("cAbout"))
+                    Press(Keys.Enter);
+                else if (Top == Screen("cTrialEnding") || Top == Screen("cFinalExit"))
+                    Global.PopScreenFromStack();
                 else
-                    Frames(5);
+                {
+                    // Settings, progress, buy and the storage screens go back with B.
+                    Global.AllowProgressChanges = false;
+                    Press(Keys.B, 5);
+                }
             }
             Assert.Equal(Screen("cMainMenu"), Top);
             Frames(2);
         }
 
+        /// <summary>Selects the menu item with that press action and presses Enter.</summary>
+        internal void SelectActionAndPress(hhMenu menu, int action)
+        {
+            int item = menu.MenuItems.FindIndex(m => m.pressAction == action);
+            Assert.True(item >= 0, "no item does " + action);
+            menu.selectedItem = item;
+            Mouse.SetPosition(1, 1);
+            Press(Keys.Enter);
+        }
+
+        /// <summary>Opens a level from the main menu and plays its intro through, pressing A at each text.</summary>
+        internal Level OpenLevel(string menuText, bool finishIntro = true)
+        {
+            ToMainMenu(Guide.IsTrialMode);
+            SelectAndPress("mMainMenu", menuText);
+            Until(() => Global.currentLevel != null);
+            Frames(2);
+            for (int i = 0; finishIntro && i < 40 && LevelIntro.IntroStatus != LevelIntro.IntroComplete; i++)
+            {
+                if (ScreenPrinter.TextBox)
+                    Press(Keys.Enter);
+                Frames(15);
+            }
+            return Global.currentLevel;
+        }
+
+        public static T Const<T>(Type type, string name)
+        {
+            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Public).GetValue(null);
+        }
+
         /// <summary>Moves the named menu's selection to the item with that text and presses Enter.</summary>
-        public void SelectAndPress(string menuField, string text)
+        public void SelectAndPress(string menuField, string text, int settle = 2)
         {
             hhMenu menu = (hhMenu)Field(menuField);
             int item = menu.MenuItems.FindIndex(m => m.text == text);
@@ -95,7 +140,7 @@ namespace PolyWobble.Tests
             menu.selectedItem = item;
             // The menu follows a mouse that has moved over one of its items; keep it off them (and off the empty boxes at 0,0).
             Mouse.SetPosition(1, 1);
-            Press(Keys.Enter);
+            Press(Keys.Enter, settle);
         }
 
         public void Dispose()

@@ -15,7 +15,7 @@ namespace PolyWobble.Tests
 
         public GeometricTests(GameDriver game) { this.game = game; }
 
-        GamePart BoxedPart(float yaw)
+        internal GamePart BoxedPart(float yaw)
         {
             // The placeholder model is a unit cube, so this part is a 10-unit box at (100, 0, -100).
             StopperPart part = new StopperPart();
