@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using PolyWobble;
@@ -124,6 +125,24 @@ namespace PolyWobble.Tests
                 Frames(15);
             }
             return Global.currentLevel;
+        }
+
+        /// <summary>Puts the player at 'from', looking at 'target', as after walking there.</summary>
+        internal void StandAt(Vector3 from, Vector3 target)
+        {
+            Camera.setCameraPos(from);
+            Camera.oldCameraPosition = from;
+            Camera.leftrightRot = Geometric.YAngleTo(from, target);
+            Vector3 d = target - from;
+            Camera.updownRot = (float)Math.Atan2(d.Y, Math.Sqrt(d.X * d.X + d.Z * d.Z));
+            Camera.UpdateViewMatrix();
+            Inputs.ShowMouse(false);
+        }
+
+        /// <summary>The gamepad state the game reads, with the left stick pushed as given.</summary>
+        internal static GamePadState Stick(Vector2 left)
+        {
+            return new GamePadState(new GamePadThumbSticks(left, Vector2.Zero), new GamePadTriggers(), new GamePadButtons(), new GamePadDPad());
         }
 
         public static T Const<T>(Type type, string name)

@@ -1,0 +1,95 @@
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace PolyWobble.Tests
+{
+    /// <summary>
+    /// Flatlands, the level a trial plays whole: walking, keys, locks, chase polyhedra, the
+    /// question stage and the best time it records.
+    /// </summary>
+    [Collection("game")]
+    public class FlatlandsTests
+    {
+        readonly GameDriver game;
+
+        public FlatlandsTests(GameDriver game) { this.game = game; }
+
+        [Fact]
+        public void LeftStickWalksTheWayThePlayerLooks()
+        {
+            game.OpenLevel("Flatlands");
+            game.StandAt(new Vector3(1500, 35, -1500), new Vector3(1500, 35, -2000));
+            try
+            {
+                Inputs.gamePadState = GameDriver.Stick(new Vector2(0, 1));
+                game.Frames(20);
+            }
+            finally
+            {
+                Inputs.gamePadState = new GamePadState();
+            }
+            Vector3 moved = Camera.cameraPosition - new Vector3(1500, 35, -1500);
+            Assert.True(moved.Z < -20, "walked " + moved);
+            Assert.InRange(moved.X, -1f, 1f);
+            Assert.Equal(35f, Camera.cameraPosition.Y, 1);
+        }
+
+        [Fact]
+        public void KeyFliesToThePlayerAndOpensItsLock()
+        {
+            Level level = game.OpenLevel("Flatlands");
+            KeyPart key = level.GameParts.OfType<KeyPart>().First(k => k.name == "KEY0");
+            Assert.False(KeyPart.HaveKey[0]);
+            // From the side away from its position2, in its height band.
+            game.StandAt(new Vector3(843, 35, -175), key.position1);
+            game.Until(() => KeyPart.HaveKey[0], 300);
+
+            LockPart keyhole = level.GameParts.OfType<LockPart>().First(k => k.name == "KEYHOLE0");
+            game.StandAt(new Vector3(484, 35, -2800), keyhole.position1);
+            game.Until(() => keyhole.actionComplete, 300);
+            Assert.True(level.GameParts[keyhole.partNum + 1].actionComplete);
+        }
+
+        [Fact]
+        public void BumpingAChasePolyhedronCountsAHit()
+        {
+            Level level = game.OpenLevel("Flatlands");
+            PolyChasePart poly = level.GameParts.OfType<PolyChasePart>().First(p => !p.polyFloating);
+            Vector3 centre = poly.position1 + new Vector3(0, poly.floorHeight, 0);
+            game.StandAt(centre + new Vector3(0, 0, 30), centre);
+            game.Until(() => poly.hitCount > 0, 120);
+        }
+    
+        [Fact]
+        public void QuestionStageTakesAClickedAnswerAndTheCompletedLevelRecordsItsTime()
+        {
+            Level level = game.OpenLevel("Flatlands");
+            // Landing on the polyhedra stage with every chase polyhedron collected starts it.
+            for (int i = 0; i < PolyChasePart.HaveChasePoly.Count; i++)
+                PolyChasePart.HaveChasePoly[i] = true;
+            LevelQuestions.QuestionStatus = 1;
+            game.Until(() => LevelQuestions.QuestionStatus == QuestionStates.ENTER_WORD && ScreenPrinter.TextBox, 600);
+
+            // The player clicks the polyhedron the question names.
+            string asked = GameDriver.Const<string>(typeof(LevelQuestions), "correctPolyName");
+            PolyChasePart answer = level.PolysChase.First(p => asked.Contains(p.polyName));
+            Vector3 onScreen = game.Game.GraphicsDevice.Viewport.Project(answer.position1 + new Vector3(0, answer.floorHeight, 0),
+                (Matrix)game.Field("projectionMatrix"), Camera.viewMatrix, Matrix.Identity);
+            Mouse.SetPosition((int)onScreen.X, (int)onScreen.Y);
+            game.Frames(1);
+            game.Press(Keys.Enter);
+            Assert.Equal(1, GameDriver.Const<int>(typeof(LevelQuestions), "correctCount"));
+
+            // The level complete state shows its box, which records the time.
+            for (int i = 0; i < 5; i++)
+                Progress.mBestTime[1, i] = 0;
+            LevelQuestions.QuestionStatus = 22;
+            game.Until(() => LevelQuestions.QuestionStatus == QuestionStates.TRIAL_END);
+            game.Frames(2);
+            Assert.InRange(Progress.mBestTime[1, 0], (int)Global.timeNow - 1, (int)Global.timeNow + 1);
+            Assert.Equal("PW-Anon", Progress.mBestTimeTag[1, 0]);
+        }
+    }
+}
