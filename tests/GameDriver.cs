@@ -145,6 +145,14 @@ namespace PolyWobble.Tests
             return new GamePadState(new GamePadThumbSticks(left, Vector2.Zero), new GamePadTriggers(), new GamePadButtons(), new GamePadDPad());
         }
 
+        /// <summary>Points the mouse at a text box line and clicks it with Enter.</summary>
+        internal void Click(ScreenPrinter.LineFormat line)
+        {
+            Mouse.SetPosition(line.boxExtents.Center.X, line.boxExtents.Center.Y);
+            Frames(2);
+            Press(Keys.Enter);
+        }
+
         public static T Const<T>(Type type, string name)
         {
             return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Public).GetValue(null);
