@@ -98,6 +98,8 @@ namespace PolyWobble.Tests
                 }
             }
             Assert.Equal(Screen("cMainMenu"), Top);
+            // The menu is built anew, as after a purchase, so it shows the trial mode set here.
+            Global.ReMakeMainMenu = true;
             Frames(2);
         }
 
