@@ -24,7 +24,7 @@ namespace PolyWobble.Tests
             try
             {
                 Inputs.gamePadState = GameDriver.Stick(new Vector2(0, 1));
-                game.Frames(20);
+                game.Until(() => Camera.cameraPosition.Z < -1520, 5);
             }
             finally
             {
@@ -44,11 +44,11 @@ namespace PolyWobble.Tests
             Assert.False(KeyPart.HaveKey[0]);
             // From the side away from its position2, in its height band.
             game.StandAt(new Vector3(843, 35, -175), key.position1);
-            game.Until(() => KeyPart.HaveKey[0], 300);
+            game.Until(() => KeyPart.HaveKey[0], 10);
 
             LockPart keyhole = level.GameParts.OfType<LockPart>().First(k => k.name == "KEYHOLE0");
             game.StandAt(new Vector3(484, 35, -2800), keyhole.position1);
-            game.Until(() => keyhole.actionComplete, 300);
+            game.Until(() => keyhole.actionComplete, 10);
             Assert.True(level.GameParts[keyhole.partNum + 1].actionComplete);
         }
 
@@ -59,7 +59,7 @@ namespace PolyWobble.Tests
             PolyChasePart poly = level.GameParts.OfType<PolyChasePart>().First(p => !p.polyFloating);
             Vector3 centre = poly.position1 + new Vector3(0, poly.floorHeight, 0);
             game.StandAt(centre + new Vector3(0, 0, 30), centre);
-            game.Until(() => poly.hitCount > 0, 120);
+            game.Until(() => poly.hitCount > 0, 5);
         }
     
         [Fact]
@@ -70,7 +70,7 @@ namespace PolyWobble.Tests
             for (int i = 0; i < PolyChasePart.HaveChasePoly.Count; i++)
                 PolyChasePart.HaveChasePoly[i] = true;
             LevelQuestions.QuestionStatus = 1;
-            game.Until(() => LevelQuestions.QuestionStatus == QuestionStates.ENTER_WORD && ScreenPrinter.TextBox, 600);
+            game.Until(() => LevelQuestions.QuestionStatus == QuestionStates.ENTER_WORD && ScreenPrinter.TextBox, 20);
 
             // The player clicks the polyhedron the question names.
             string asked = GameDriver.Const<string>(typeof(LevelQuestions), "correctPolyName");

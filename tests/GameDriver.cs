@@ -31,6 +31,9 @@ namespace PolyWobble.Tests
             Global.WindowsGame = true;
             Game = new Game1();
             Game.Exiting += (sender, e) => { ExitRequests++; e.Cancel = true; };
+            // One update to each frame, however slow the machine, so a key held for a frame is
+            // seen once.
+            Game.IsFixedTimeStep = false;
             Frames(3);
         }
 
@@ -66,12 +69,13 @@ namespace PolyWobble.Tests
             Frames(settle);
         }
 
-        /// <summary>Runs frames until the condition holds, failing after the given count.</summary>
-        public void Until(Func<bool> condition, int maxFrames = 600)
+        /// <summary>Runs frames until the condition holds, failing after the given game-clock seconds.</summary>
+        public void Until(Func<bool> condition, double seconds = 20)
         {
-            for (int i = 0; i < maxFrames && !condition(); i++)
+            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+            while (!condition() && clock.Elapsed.TotalSeconds < seconds)
                 Game.RunOneFrame();
-            Assert.True(condition(), "the game did not get there in " + maxFrames + " frames");
+            Assert.True(condition(), "the game did not get there in " + seconds + " s");
         }
 
         /// <summary>From wherever the game is, back to its main menu, as a player would get there.</summary>

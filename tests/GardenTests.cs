@@ -51,13 +51,13 @@ namespace PolyWobble.Tests
             game.Until(() => ScreenPrinter.TextBox);
             game.Press(Keys.Enter);
             game.Press(Keys.Enter);
-            game.Until(() => RecordPlay.MoviePlaying, 120);
+            game.Until(() => RecordPlay.MoviePlaying, 5);
             float highest = 0;
             game.Until(() =>
             {
                 highest = System.Math.Max(highest, Camera.cameraPosition.Y);
                 return BotLogic.BotStatus == (int)Bot.RotatePoly;
-            }, 1500);
+            }, 40);
             Assert.False(RecordPlay.MoviePlaying);
             // Garden/Tour0.pwm rises to 420 on its way past the kiosks.
             Assert.InRange(highest, 419f, 421f);

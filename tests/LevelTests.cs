@@ -131,7 +131,7 @@ namespace PolyWobble.Tests
 
                 game.Press(Keys.M);
                 Assert.True(RecordPlay.MoviePlaying);
-                game.Until(() => !RecordPlay.MoviePlaying, 900);
+                game.Until(() => !RecordPlay.MoviePlaying, 30);
             }
             finally
             {

@@ -77,14 +77,13 @@ def cube():
     clockwise as seen from outside, as XNA culls counter-clockwise ones."""
     verts, idx = b'', []
     for n, up in FACES:
-        n_ = n
         side = (up[1] * n[2] - up[2] * n[1], up[2] * n[0] - up[0] * n[2], up[0] * n[1] - up[1] * n[0])
         base = len(idx) // 6 * 4
         for su, sv, u, v in ((-1, 1, 0, 0), (1, 1, 1, 0), (1, -1, 1, 1), (-1, -1, 0, 1)):
             p = [0.5 * (n[i] + su * side[i] + sv * up[i]) for i in range(3)]
-            verts += struct.pack('<8f', *p, *n_, u, v)
+            verts += struct.pack('<8f', *p, *n, u, v)
         a, b, c, d = base, base + 1, base + 2, base + 3
-        # (b-a)x(c-a) = side x -up ... choose the order whose cross product points inward.
+        # Wind the quad so that (b-a)x(c-a) points inward: clockwise seen from outside.
         pa = [n[i] - side[i] + up[i] for i in range(3)]
         pb = [n[i] + side[i] + up[i] for i in range(3)]
         pc = [n[i] + side[i] - up[i] for i in range(3)]
