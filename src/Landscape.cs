@@ -228,7 +228,7 @@ namespace PolyWobble
             float yp = -cameraPosition.Y / 100.0f;
             // Outside the grid this sets outOfBounds and returns -333 instead of a height. Callers
             // must test for that value or the flag.
-            if (xp<0 || xp> terrainHeight || zp<0 || zp >terrainWidth)
+            if (xp<0 || xp>= terrainHeight || zp<0 || zp >=terrainWidth)
             {
                 outOfBounds = true;
                 return -333.0f;

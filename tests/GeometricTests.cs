@@ -89,6 +89,19 @@ namespace PolyWobble.Tests
         }
 
         [Fact]
+        public void LandscapeEndsAtItsFarEdge()
+        {
+            game.OpenLevel("Flatlands", false);
+            // Flatlands is 30 tiles of 100 a side, from X 0 to 3000 and Z 0 to -3000.
+            float ground = Landscape.LandscapeHeight(new Vector3(1500, 35, -1500));
+            Assert.Equal(ground, Landscape.LandscapeHeight(new Vector3(2999, 35, -2999)));
+            Assert.False(Landscape.outOfBounds);
+            Assert.Equal(-333f, Landscape.LandscapeHeight(new Vector3(3000, 35, -1500)));
+            Assert.True(Landscape.outOfBounds);
+            Assert.Equal(-333f, Landscape.LandscapeHeight(new Vector3(1500, 35, -3000)));
+        }
+
+        [Fact]
         public void TimesShowWholeMinutesAndSeconds()
         {
             Assert.Equal("1:15", Geometric.FormatTime(75.9f));
