@@ -404,6 +404,18 @@ namespace PolyWobble
 
             float leftRightInput = Inputs.gamePadState.ThumbSticks.Left.X;
             float forwardInput = Inputs.gamePadState.ThumbSticks.Left.Y;
+            // On the keyboard, W/A/S/D and the arrow keys push the left stick all the way.
+            if (Global.KeyboardInput)
+                {
+                if (keyboardState.IsKeyDown(Keys.W) || keyboardState.IsKeyDown(Keys.Up))
+                    forwardInput = 1.0f;
+                if (keyboardState.IsKeyDown(Keys.S) || keyboardState.IsKeyDown(Keys.Down))
+                    forwardInput = -1.0f;
+                if (keyboardState.IsKeyDown(Keys.A) || keyboardState.IsKeyDown(Keys.Left))
+                    leftRightInput = -1.0f;
+                if (keyboardState.IsKeyDown(Keys.D) || keyboardState.IsKeyDown(Keys.Right))
+                    leftRightInput = 1.0f;
+                }
             // An open text box stops walking but still allows looking with the right stick.
             if (ScreenPrinter.BoxUp)
                 {

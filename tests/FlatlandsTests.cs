@@ -17,21 +17,30 @@ namespace PolyWobble.Tests
         public FlatlandsTests(GameDriver game) { this.game = game; }
 
         [Fact]
-        public void LeftStickWalksTheWayThePlayerLooks()
+        public void KeysAndLeftStickWalkTheWayThePlayerLooks()
         {
             game.OpenLevel("Flatlands");
-            game.StandAt(new Vector3(1500, 35, -1500), new Vector3(1500, 35, -2000));
+            Vector3 start = new Vector3(1500, 35, -1500);
+            // Looking down -Z: forward is -Z and the player's right is +X.
+            game.StandAt(start, new Vector3(1500, 35, -2000));
             try
             {
+                game.Hold(Keys.W);
+                game.Until(() => Camera.cameraPosition.Z < -1520, 5);
+                Assert.InRange(Camera.cameraPosition.X, 1499f, 1501f);
+                game.Hold(Keys.Right);
+                game.Until(() => Camera.cameraPosition.X > 1520, 5);
+                game.Hold();
+                game.StandAt(start, new Vector3(1500, 35, -2000));
                 Inputs.gamePadState = GameDriver.Stick(new Vector2(0, 1));
                 game.Until(() => Camera.cameraPosition.Z < -1520, 5);
             }
             finally
             {
+                game.Hold();
                 Inputs.gamePadState = new GamePadState();
             }
-            Vector3 moved = Camera.cameraPosition - new Vector3(1500, 35, -1500);
-            Assert.True(moved.Z < -20, "walked " + moved);
+            Vector3 moved = Camera.cameraPosition - start;
             Assert.InRange(moved.X, -1f, 1f);
             Assert.Equal(35f, Camera.cameraPosition.Y, 1);
         }
