@@ -44,10 +44,10 @@ namespace PolyWobble
 
         public static void DrawInstancedFirTrees(Matrix projectionMatrix)
         {
-            // Trunks use mode 1 and fir tops mode 0, so the tops clamp at zero while trunks keep
-            // sinking.
+            // Trunks and fir tops both use mode 1, so the two halves keep
+            // sinking together.
             DrawInstancedParts(Landscape.FlattenLandScape, 1,GamePart.level.firTrunkList.Count, instancedFirTrunk, ref instancedFirTrunkTransforms, projectionMatrix);
-            DrawInstancedParts(Landscape.FlattenLandScape, 0, GamePart.level.firTopList.Count, FirTopPart.instancedFirTop, ref FirTopPart.instancedFirTopTransforms, projectionMatrix);
+            DrawInstancedParts(Landscape.FlattenLandScape, 1, GamePart.level.firTopList.Count, FirTopPart.instancedFirTop, ref FirTopPart.instancedFirTopTransforms, projectionMatrix);
         }
 
         public static void CopyFirTrunkTransformsFromParts()
