@@ -119,7 +119,7 @@ namespace PolyWobble
             if (!GameParts[level.KillFlowers[0]].visible) return;
             foreach (int pPart in level.KillFlowers)
             {
-                if (Geometric.OBBInFrustrum(ViewFrustrum, GameParts[pPart].oBoundingBoxPhysical, GameParts[pPart].xyCenter))
+                if (((KillFlowerPart)GameParts[pPart]).killFlowerCycleTime != 0 || Geometric.OBBInFrustrum(ViewFrustrum, GameParts[pPart].oBoundingBoxPhysical, GameParts[pPart].xyCenter))
                 {
                     Model cModel = ModelList[GameParts[pPart].modelInx].model;
                     Matrix[] transforms = ModelList[GameParts[pPart].modelInx].modelTransforms;

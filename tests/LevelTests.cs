@@ -61,6 +61,32 @@ namespace PolyWobble.Tests
         }
 
         [Fact]
+        public void KillFlowerFinishesItsStrikeAfterThePlayerTurnsAway()
+        {
+            Guide.SimulateTrialMode = false;
+            Global.noThreats = true;
+            try
+            {
+                game.ToMainMenu(trial: false);
+                for (int i = 0; i < 5; i++)
+                    Progress.mLevelStatus[i] = 10;
+                Level level = game.OpenLevel("Wormstone Ruin");
+                Vector3 flower = level.GameParts.First(p => p.name == "KILLFLOWER1").position1;
+                game.StandAt(new Vector3(flower.X + 100, Global.eyeHeight, flower.Z), flower);
+                game.Until(() => KillFlowerPart.KillFlowerRotation > 0, 5);
+                // Backing off out of reach, looking away.
+                game.StandAt(new Vector3(flower.X + 300, Global.eyeHeight, flower.Z), new Vector3(flower.X + 600, Global.eyeHeight, flower.Z));
+                game.Until(() => KillFlowerPart.KillFlowerRotation == 0, 10);
+            }
+            finally
+            {
+                Global.noThreats = false;
+                Guide.SimulateTrialMode = true;
+                game.ToMainMenu();
+            }
+        }
+
+        [Fact]
         public void SkyAndInstancedTreesAreDrawnOnceEach()
         {
             Level level = game.OpenLevel("Flatlands", finishIntro: false);
