@@ -587,7 +587,7 @@ namespace PolyWobble {
             thisPart.adjustBoundingBoxPosition = new Vector3(0.0f, 0f, 0);
             thisPart.position2 = new Vector3(1003.06f, 28f, -1128.19f);
             // Pose 2 rotation carries the values written here.
-            thisPart.rotation2 = new Vector3(1003.06f, 28f, -1125.56f);
+            thisPart.rotation2 = new Vector3(-0.6246f, 0.3665f, -5.8818f);
             thisPart.scale2 = new Vector3(2.280f, 2.300f, 2.280f);
             AddAGamePart(thisPart);
 
