@@ -234,7 +234,7 @@ namespace PolyWobble
                     PartOfInterest = InFrustrumList[k - 1].partInx;
                     ManipulationType = cRotate;
                     KeyForDwasDown = false;
-                    AmountFactor = 1f;
+                    AmountFactor = .1f;
                 }
             }
 
