@@ -29,7 +29,7 @@ namespace PolyWobble
 			{
 				case 2:
 					FloatPolysTime = 1000f;
-					FloatPlayerTime = 1700f;
+					FloatPlayerTime = float.MaxValue;
 					// The poly float clock starts now. The player float is held back until the
 					// text is dismissed.
 					FloatPolysTime = Global.timeNow;
@@ -101,7 +101,7 @@ namespace PolyWobble
 				{
 					// This pushes the trigger time out so the timeNow check below does not start a
 					// float again.
-					FloatPlayerTime = 60000; // float no more
+					FloatPlayerTime = float.MaxValue; // float no more
 					IntroStatus++;
 				}
 				return;

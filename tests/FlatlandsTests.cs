@@ -46,6 +46,18 @@ namespace PolyWobble.Tests
         }
 
         [Fact]
+        public void IntroWaitsForThePlayerHoweverLongItsTextStaysUp()
+        {
+            Level level = game.OpenLevel("Flatlands", finishIntro: false);
+            game.Until(() => LevelIntro.IntroStatus == 3 && ScreenPrinter.TextBox, 10);
+            level.elapsedTime = 1800;
+            game.Frames(5);
+            Assert.False(GamePlay.PlayerFloatingNow);
+            game.Press(Keys.Enter);
+            game.Until(() => LevelIntro.IntroStatus > 4, 20);
+        }
+
+        [Fact]
         public void KeyFliesToThePlayerAndOpensItsLock()
         {
             Level level = game.OpenLevel("Flatlands");
