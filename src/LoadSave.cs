@@ -439,6 +439,7 @@ namespace PolyWobble
 
                         Global.noThreats = loadedData.noAnts;
                         AntPart.AntMoveAmt = loadedData.AntMoveAmt / 100f;
+                        SpinnerPart.noSpinners = loadedData.noSpinners;
                         SpinnerPart.SpinnerMoveAmt = loadedData.SpinnerMoveAmt / 100.0f;
 
                         Progress.Quiz1Complete = (loadedData.Quiz1Complete == 1);
