@@ -104,7 +104,7 @@ namespace PolyWobble
 				// Under 70 units, a sphere that crosses the frustum edge is drawn. From 70 to 80
 				// units, it is drawn only when fully inside.
 				if ( dist < 70 )
-					mustRender = ( res == ContainmentType.Intersects );
+					mustRender = ( res != ContainmentType.Disjoint );
 				else
 					mustRender = ( res == ContainmentType.Contains );
 			}
