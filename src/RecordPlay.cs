@@ -122,6 +122,7 @@ namespace PolyWobble
                         MakeMovieRecord(cEndClip, 0);
                         recording = false;
                         LoadSave.SaveMovieTo("MovieTest.pwm", movie);
+                        Sounds.StopSound(NarrativeCue);
                     }
                     SoundFileName = "Tour3a-16";
                     movie = LoadSave.LoadMovieFrom("MovieTest.pwm", true);
@@ -535,7 +536,9 @@ namespace PolyWobble
             {
                 if (!curMD.actedOn)
                 {
+                    ((Polyhedra)(level.GameParts[curMD.int1])).texturePatterns = curMD.string1;
                     TextureMgmt.IncrementTexture(1, curMD.int1, level);
+                    TextureMgmt.IncrementTexture(-1, curMD.int1, level);
                     PolyGardenPart.AutoColorChange = false;
                 }
                 curMD.actedOn = true;
@@ -720,8 +723,8 @@ namespace PolyWobble
         {
             // Make Frustrum huge
             Matrix pm = projectionMatrix;
-            pm.M11 *= 1.5f;
-            pm.M22 *= 1.5f;
+            pm.M11 /= 1.5f;
+            pm.M22 /= 1.5f;
             BoundingFrustum frustrum = new BoundingFrustum(Camera.viewMatrix * pm);
 
             Vector3 pos = Camera.cameraPosition;
