@@ -525,7 +525,7 @@ namespace PolyWobble
                         // Holds the list index of the first button for now; it becomes a count
                         // from the end once all buttons are added.
                         lineSelected = LinesToPrint.Count;
-                        lineSelectedAction = "A";
+                        lineSelectedAction = chars[bn];
                     }
                     LinesToPrint.Add(bf1);
                     currentPos.X += size.X;
