@@ -101,10 +101,14 @@ namespace PolyWobble
         {
             if(FadeoutMusic)
             {
-                // While fading with music off past the first level, this returns before
-                // audioEngine.Update.
+                // While fading with music off past the first level, the fade is cleared and only
+                // audioEngine.Update runs.
                 if (noMusic && Global.LevelInx > 0)
+                {
+                    FadeoutMusic = false;
+                    audioEngine.Update();
                     return;
+                }
                 // Past the end time, the song stops. Before that, the volume drops one step each
                 // time the next step time is reached.
                 if (Global.TotalElapsedTime > FadeEnd)
