@@ -747,6 +747,8 @@ namespace PolyWobble
                 // choices.
                 if (xpos != mouseOldLoc.X || ypos != mouseOldLoc.Y)
                 {
+                    mouseOldLoc.X = xpos;
+                    mouseOldLoc.Y = ypos;
                     if (Global.game.IsMouseVisible)
                     {
                         // The first item whose box contains the cursor wins. Edges count as

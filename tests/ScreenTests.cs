@@ -43,6 +43,14 @@ namespace PolyWobble.Tests
             Assert.Contains("Buy Game", Texts(menu));
             Assert.DoesNotContain("About", Texts(menu));
 
+            // The mouse picks the line it moves onto; left resting there, it lets the arrow keys move on.
+            int flatlands = menu.MenuItems.FindIndex(m => m.text == "Flatlands");
+            Mouse.SetPosition(menu.MenuItems[flatlands].mouseBox.Center.X, menu.MenuItems[flatlands].mouseBox.Center.Y);
+            game.Frames(2);
+            Assert.Equal(flatlands, menu.selectedItem);
+            game.Press(Keys.Down, 5);
+            Assert.Equal(flatlands + 1, menu.selectedItem);
+
             game.SelectAndPress("mMainMenu", "Flatlands");
             game.Until(() => Global.currentLevel is Level1);
             Assert.Equal(Screen("cLevel1"), game.Top);
