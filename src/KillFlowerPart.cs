@@ -92,11 +92,11 @@ namespace PolyWobble
                 // other, at 0.005 rad per frame per type step.
                 if (typeInx % 2 == 1)
                 {
-                    killFlowerDirection += 0.01f * ((float)typeInx / 2.0f);
+                    killFlowerDirection += 0.01f * (typeInx / 2.0f);
                 }
                 else
                 {
-                    killFlowerDirection -= 0.01f * ((float)typeInx / 2.0f);
+                    killFlowerDirection -= 0.01f * (typeInx / 2.0f);
                 }
 
                 this.rotation1.Y = killFlowerDirection - MathHelper.PiOver2;

@@ -405,7 +405,7 @@ namespace PolyWobble
 				Single angleDiff = Geometric.acuteDifference(LookRot, camRot);
 
 				Camera.setCameraPos(Camera.oldCameraPosition);
-				Vector3 nudgeV = new Vector3((float)(0.05f * Math.Sign(angleDiff)), 0f, 0f);
+				Vector3 nudgeV = new Vector3(0.05f * Math.Sign(angleDiff), 0f, 0f);
 				Camera.AddToCameraPosition(nudgeV * 1f);
 				GamePlay.UpdateCameraAndModels(ref projectionMatrix, Global.currentLevel);
 				GamePlay.GameUpdatePassComplete = true;

@@ -626,18 +626,18 @@ namespace PolyWobble
                             if (p.gpUpHeight != 0)
                             {
                                 // Rises 1 unit per call and stops at gpUpHeight.
-                                p.position1.Y = (float)Math.Min(p.position1.Y + 1.0f, p.gpUpHeight);
+                                p.position1.Y = Math.Min(p.position1.Y + 1.0f, p.gpUpHeight);
 
                             }
                         }
                         else if (p.gpRotate == 2)
                         {
                             float temp;
-                            temp = (float)p.rotation1.X - gardenPolyRotationSpeed;
+                            temp = p.rotation1.X - gardenPolyRotationSpeed;
                             p.rotation1.X = temp;
-                            temp = (float)p.rotation1.Y - gardenPolyRotationSpeed;
+                            temp = p.rotation1.Y - gardenPolyRotationSpeed;
                             p.rotation1.Y = temp;
-                            temp = (float)p.rotation1.Z - gardenPolyRotationSpeed;
+                            temp = p.rotation1.Z - gardenPolyRotationSpeed;
                             p.rotation1.Z = temp;
 
                             float diff = Vector3.Distance(p.rotation1, p.rotation2);
@@ -658,7 +658,7 @@ namespace PolyWobble
                         else // gpRotate == 3
                         {
                             // Sinks 1 unit per call and never goes below position2.Y.
-                            p.position1.Y = (float)Math.Max(p.position1.Y - 1.0f, p.position2.Y);
+                            p.position1.Y = Math.Max(p.position1.Y - 1.0f, p.position2.Y);
                             if (p.position1.Y <= p.position2.Y)
                             {
                                 p.position1.Y = p.position2.Y;

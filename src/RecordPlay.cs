@@ -729,7 +729,7 @@ namespace PolyWobble
 
             Vector3 pos = Camera.cameraPosition;
             // Example: Y = 257 becomes 200.
-            pos.Y = 100 * (int)((float)pos.Y / 100f);
+            pos.Y = 100 * (int)(pos.Y / 100f);
             float dist = 100000;
             int partInx = -1;
             ContainmentType cont;
@@ -743,7 +743,7 @@ namespace PolyWobble
                     if (cont != ContainmentType.Disjoint)
                     {
                         mid = gp.position1;
-                        mid.Y = 100 * (int)((float)mid.Y / 100f);
+                        mid.Y = 100 * (int)(mid.Y / 100f);
                         float tryDist = Vector3.Distance(pos, mid);
                         if (tryDist < dist)
                         {

@@ -60,7 +60,7 @@ namespace PolyWobble
             }
 
             // spin from 0 to 1 with duration
-            spinPer = (float)(Global.timeNow - spinCycleStart) / 8;
+            spinPer = (Global.timeNow - spinCycleStart) / 8;
             // After a full cycle the timer restarts and the spin sense flips, so spinners
             // alternate left and right turns.
             if (spinPer > 1)
