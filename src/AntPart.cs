@@ -89,7 +89,7 @@ namespace PolyWobble
 
                 // During the intro or while a text box is up the ant creeps only 0.001 per frame,
                 // so collision and player checks still run while it appears to stand still.
-                if (LevelIntro.IntroStatus != 0 || ScreenPrinter.BoxUp)
+                if (LevelIntro.IntroStatus != LevelIntro.IntroComplete || ScreenPrinter.BoxUp)
                 {
                     forward =
                             Vector3.Transform(new Vector3(0, 0, 0.001f), AntWalkMatrix);

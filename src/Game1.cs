@@ -529,7 +529,7 @@ namespace PolyWobble
 					{
 						// Can only resume and go home if not animated
 						bool animationComplete = (!GamePlay.PlayerFloatingNow
-							&& LevelIntro.IntroStatus == 0
+							&& LevelIntro.IntroStatus == LevelIntro.IntroComplete
 							&& Global.LevelInx != 5
 							&& LevelQuestions.QuestionStatus == 0
 							);

@@ -70,7 +70,7 @@ namespace PolyWobble
             PlayerWasOnStairs = -99;
             PlayerGoingUpFancyStairs = false;
             PlayerOnHomePlate = false;
-            if (LevelIntro.IntroStatus != 99)
+            if (LevelIntro.IntroStatus != LevelIntro.IntroSkip)
             {
                 LevelIntro.IntroStatus = 1;
             }
@@ -155,7 +155,7 @@ namespace PolyWobble
                 {
                     if (Inputs.XButtonDownEvent && LevelQuestions.QuestionStatus == cNone) // Intro is 0
                     {
-                        if (LevelIntro.IntroStatus == 0 || LevelIntro.IntroStatus == 6)
+                        if (LevelIntro.IntroStatus == LevelIntro.IntroComplete || LevelIntro.IntroStatus == 6)
                         {
                             // In trial mode, tips are only available on levels up to 1 and from 5
                             // on.
@@ -178,7 +178,7 @@ namespace PolyWobble
                 // ***********************
 
 
-                if (LevelIntro.IntroStatus != 0)
+                if (LevelIntro.IntroStatus != LevelIntro.IntroComplete)
                 {
                     if (LevelIntro.IntroStatus == 1) // get intro started - setup
                     {
@@ -816,7 +816,7 @@ namespace PolyWobble
 
                 // Rotation is only blended during an intro or a quiz; otherwise the player keeps
                 // control of where the camera looks while floating.
-                if (LevelIntro.IntroStatus != 0 || LevelQuestions.QuestionStatus != 0)
+                if (LevelIntro.IntroStatus != LevelIntro.IntroComplete || LevelQuestions.QuestionStatus != 0)
                 {
                     Camera.leftrightRot = ((1 - y) * PlayerFloatStartLeftRightRotation) +
                         (y * PlayerFloatEndLeftRightRotation);
@@ -1155,7 +1155,7 @@ namespace PolyWobble
                 case 1:
                     // An IntroStatus of 99 is kept by SetGamePlayDefaults, so the intro stays
                     // skipped after a reset.
-                    LevelIntro.IntroStatus = 99;
+                    LevelIntro.IntroStatus = LevelIntro.IntroSkip;
                     Camera.leftrightRot = level.GameStartPoint.Rotation.X;
                     Camera.updownRot = level.GameStartPoint.Rotation.Y;
                     Camera.setCameraPos(level.GameStartPoint.Position);
@@ -1166,7 +1166,7 @@ namespace PolyWobble
                 case 12:
                 case 13:
                     Global.GetAllChasePolys = true;
-                    LevelIntro.IntroStatus = 0;
+                    LevelIntro.IntroStatus = LevelIntro.IntroComplete;
                     LevelQuestions.QuestionStatus = 3;
                     Landscape.FlattenIncrement = 10f;
                     // Mark all five chase polys as collected and force each one to its final hit

@@ -393,7 +393,7 @@ namespace PolyWobble
                         (float amount, GraphicsDevice device, ref bool hillClimbing, List<GamePart> PartsList)
             {
             // Camera input is ignored while the level intro runs.
-            if (LevelIntro.IntroStatus != 0)
+            if (LevelIntro.IntroStatus != LevelIntro.IntroComplete)
                 return;
             float moveAmount = amount * MoveSpeed;
             // The previous position and rotation are saved before moving. Sign and key parts

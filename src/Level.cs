@@ -144,7 +144,7 @@ namespace PolyWobble
             SpinnerPart.SpinnersStartAt = 0;
             // An IntroStatus of 99 is kept (it marks resuming from the last position); any other
             // value restarts the intro at step 1.
-            if (LevelIntro.IntroStatus != 99)
+            if (LevelIntro.IntroStatus != LevelIntro.IntroSkip)
                 LevelIntro.IntroStatus = 1;
             PolyChasePart.HaveChasePoly.Clear();
             // Five slots, matching the five key and chase-poly stamps drawn in
@@ -202,14 +202,14 @@ namespace PolyWobble
             // This must follow SetGamePlayDefaults so the 99 it sets is the value the camera code
             // below reads.
             if (Global.StartAtLastPosition) // reset level to state when user terminated level
-                LevelIntro.IntroStatus = 99;
+                LevelIntro.IntroStatus = LevelIntro.IntroSkip;
 
             // The camera is placed freshly when there is no saved camera history, or when neither
             // the part editor nor resume-at-last-position is on. Otherwise it returns to the saved
             // location at LocListInx.
             if (Camera.LocList.Count == 0 || ((!LevelEdit.ShowPartEditor) && (!Global.StartAtLastPosition)))
             {
-                if (LevelIntro.IntroStatus != 0)
+                if (LevelIntro.IntroStatus != LevelIntro.IntroComplete)
                 {
                     // CameraLocAndRot is copied here only if it is a struct. If it is a class,
                     // setting Y for level 5 also changes IntroPoint itself.
@@ -267,7 +267,7 @@ namespace PolyWobble
             Sounds.SetSpeechVolume();
             // Level 5 always ends with the intro switched off, overriding the values set above.
             if (Global.LevelInx == 5)
-                LevelIntro.IntroStatus = 0;
+                LevelIntro.IntroStatus = LevelIntro.IntroComplete;
         }
         #region GamePart creation
         //=========================================================================================  Adding GameParts
@@ -1209,7 +1209,7 @@ namespace PolyWobble
                 elapsedTime += timeDifference;
             else
             {
-                if (!ScreenPrinter.TextBox || LevelIntro.IntroStatus != 0)
+                if (!ScreenPrinter.TextBox || LevelIntro.IntroStatus != LevelIntro.IntroComplete)
                     elapsedTime += timeDifference;
             }
             // Camera input runs before the game update, so the game logic sees this frame's camera

@@ -87,7 +87,7 @@ namespace PolyWobble
 					break;
 				case 100: // if we change the intro status to "100", then we'll end the intro now
 					// clear "out" the intro status
-					IntroStatus = 0;
+					IntroStatus = IntroComplete;
 					break;
 				case 4:
 					break;

@@ -374,7 +374,7 @@ namespace PolyWobble
                     MakePolyBoundingBox(part, level);
                     // During the intro, the chase part's base and second positions are rewritten
                     // to the poly's stored positions.
-                    if (LevelIntro.IntroStatus != 0)
+                    if (LevelIntro.IntroStatus != LevelIntro.IntroComplete)
                     {
                         PolyChasePart cp = (PolyChasePart)part;
                         cp.initialPolyFloatComplete = true;

@@ -92,7 +92,7 @@ namespace PolyWobble
             Vector3 spinMove;
             // While the level intro or a message box is up, travel is scaled to 0.001 instead of
             // SpinnerMoveAmt, so spinners barely drift.
-            if ((LevelIntro.IntroStatus != 0) || ScreenPrinter.BoxUp)
+            if ((LevelIntro.IntroStatus != LevelIntro.IntroComplete) || ScreenPrinter.BoxUp)
             {
                 spinMove = Vector3.Transform(new Vector3(0, 0, .001f * Math.Abs(rotateAmt)), m);
             }
