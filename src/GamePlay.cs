@@ -857,39 +857,39 @@ namespace PolyWobble
                         {
                             // Gameplay check #120 - not at end of stairs
                             // Check for stairs special case
-                            bool zz = false;
+                            bool badLandingSpot = false;
                             // A height jump of more than 10 between frames means the camera is at
                             // the end of stairs, and landing there is refused.
-                            zz = Math.Abs(Camera.oldCameraPosition.Y - Camera.cameraPosition.Y) > 10f;
-                            if (!zz) // test for bridge corner special case
+                            badLandingSpot = Math.Abs(Camera.oldCameraPosition.Y - Camera.cameraPosition.Y) > 10f;
+                            if (!badLandingSpot) // test for bridge corner special case
                             {
-                                zz = (Camera.cameraPosition.X >= 2900 && Camera.cameraPosition.Z <= -2900 && lH == 300);
+                                badLandingSpot = (Camera.cameraPosition.X >= 2900 && Camera.cameraPosition.Z <= -2900 && lH == 300);
                             }
-                            if (!zz) // test for bridge corner special case
+                            if (!badLandingSpot) // test for bridge corner special case
                             {
-                                zz = (Camera.cameraPosition.X <= 100 && Camera.cameraPosition.Z >= -100 && lH == 300);
+                                badLandingSpot = (Camera.cameraPosition.X <= 100 && Camera.cameraPosition.Z >= -100 && lH == 300);
                             }
-                            if (!zz && Global.LevelInx == 4) // test for stairs corner special case
+                            if (!badLandingSpot && Global.LevelInx == 4) // test for stairs corner special case
                             {
-                                zz = (Camera.cameraPosition.X >= 300 && Camera.cameraPosition.X <= 400
+                                badLandingSpot = (Camera.cameraPosition.X >= 300 && Camera.cameraPosition.X <= 400
                                     && Math.Abs(Camera.cameraPosition.Z) >= 2700
                                     && Math.Abs(Camera.cameraPosition.Z) <= 2800 && lH == 300);
                             }
-                            if (!zz && Global.LevelInx == 4) // test for stairs corner special case
+                            if (!badLandingSpot && Global.LevelInx == 4) // test for stairs corner special case
                             {
-                                zz = (Camera.cameraPosition.X >= 2700 && Camera.cameraPosition.X <= 2800 &&
+                                badLandingSpot = (Camera.cameraPosition.X >= 2700 && Camera.cameraPosition.X <= 2800 &&
                                     Math.Abs(Camera.cameraPosition.Z) >= 300 &&
                                     Math.Abs(Camera.cameraPosition.Z) <= 400 && lH == 300);
                             }
-                            if (!zz && Global.LevelInx == 4) // test for stairs corner special case
+                            if (!badLandingSpot && Global.LevelInx == 4) // test for stairs corner special case
                             {
-                                zz = (Camera.cameraPosition.X >= 2700 && Camera.cameraPosition.X <= 2800 &&
+                                badLandingSpot = (Camera.cameraPosition.X >= 2700 && Camera.cameraPosition.X <= 2800 &&
                                     Math.Abs(Camera.cameraPosition.Z) >= 1900 &&
                                     Math.Abs(Camera.cameraPosition.Z) <= 2000 && lH == 300);
                             }
-                            if (!zz && Global.LevelInx == 4) // test for stairs corner special case
+                            if (!badLandingSpot && Global.LevelInx == 4) // test for stairs corner special case
                             {
-                                zz = (Camera.cameraPosition.X >= 2000 && Camera.cameraPosition.X <= 2100 &&
+                                badLandingSpot = (Camera.cameraPosition.X >= 2000 && Camera.cameraPosition.X <= 2100 &&
                                     Math.Abs(Camera.cameraPosition.Z) >= 2000 &&
                                     Math.Abs(Camera.cameraPosition.Z) <= 2100 && lH == 400);
                             }
@@ -897,7 +897,7 @@ namespace PolyWobble
                             // A landscape height that is not a multiple of 50 means a slope, where
                             // a float is not allowed to end, so the player is sent back to the
                             // start with a red tint.
-                            if (lH % 50 != 0 || zz) // abort on a slope or steep grade
+                            if (lH % 50 != 0 || badLandingSpot) // abort on a slope or steep grade
                             {
                                 Sounds.StopSound(PlayerCue);
                                 Sounds.PlaySoundOnce(Sounds.cHit);
