@@ -101,7 +101,7 @@ namespace PolyWobble
                 {
                 Inputs.ProcessGamePad(playerIndex);
                 if (LevelEdit.ShowPartEditor)
-                    Inputs.keyboardState = Inputs.keyboardState = Keyboard.GetState();
+                    Inputs.keyboardState = Keyboard.GetState();
                 return;
                 }
 
