@@ -101,17 +101,12 @@ namespace PolyWobble
         {
             if(FadeoutMusic)
             {
-                // While fading with music off past the first level, the fade is cleared and only
-                // audioEngine.Update runs.
+                // While fading with music off past the first level, the fade is just cleared.
+                // Otherwise, past the end time, the song stops. Before that, the volume drops one
+                // step each time the next step time is reached.
                 if (noMusic && Global.LevelInx > 0)
-                {
                     FadeoutMusic = false;
-                    audioEngine.Update();
-                    return;
-                }
-                // Past the end time, the song stops. Before that, the volume drops one step each
-                // time the next step time is reached.
-                if (Global.TotalElapsedTime > FadeEnd)
+                else if (Global.TotalElapsedTime > FadeEnd)
                 {
                     FadeoutMusic = false;
                     MediaPlayer.Stop();
