@@ -632,13 +632,9 @@ namespace PolyWobble
                         }
                         else if (p.gpRotate == 2)
                         {
-                            float temp;
-                            temp = p.rotation1.X - gardenPolyRotationSpeed;
-                            p.rotation1.X = temp;
-                            temp = p.rotation1.Y - gardenPolyRotationSpeed;
-                            p.rotation1.Y = temp;
-                            temp = p.rotation1.Z - gardenPolyRotationSpeed;
-                            p.rotation1.Z = temp;
+                            p.rotation1.X -= gardenPolyRotationSpeed;
+                            p.rotation1.Y -= gardenPolyRotationSpeed;
+                            p.rotation1.Z -= gardenPolyRotationSpeed;
 
                             float diff = Vector3.Distance(p.rotation1, p.rotation2);
                             // Spinning back, the distance to rotation2 should shrink each call.
