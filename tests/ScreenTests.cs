@@ -44,12 +44,12 @@ namespace PolyWobble.Tests
             Assert.DoesNotContain("About", Texts(menu));
 
             // The mouse picks the line it moves onto; left resting there, it lets the arrow keys move on.
-            int flatlands = menu.MenuItems.FindIndex(m => m.text == "Flatlands");
-            Mouse.SetPosition(menu.MenuItems[flatlands].mouseBox.Center.X, menu.MenuItems[flatlands].mouseBox.Center.Y);
+            int wormRuin = menu.MenuItems.FindIndex(m => m.text == "Worm Ruin");
+            Mouse.SetPosition(menu.MenuItems[wormRuin].mouseBox.Center.X, menu.MenuItems[wormRuin].mouseBox.Center.Y);
             game.Frames(2);
-            Assert.Equal(flatlands, menu.selectedItem);
+            Assert.Equal(wormRuin, menu.selectedItem);
             game.Press(Keys.Down, 5);
-            Assert.Equal(flatlands + 1, menu.selectedItem);
+            Assert.Equal(wormRuin + 1, menu.selectedItem);
 
             game.SelectAndPress("mMainMenu", "Flatlands");
             game.Until(() => Global.currentLevel is Level1);
