@@ -1434,12 +1434,10 @@ namespace PolyWobble {
                 levelText += " then run over and bump the";
                 levelText += " slowly wobbling tetrahedron to your right.";
                 if (Global.windowWidth > 640) {
-                    // This line joins the earlier sentence with no leading space, so the shown
-                    // text reads "...right.After".
-                    levelText += "After that you are";
+                    levelText += " After that you are";
                     levelText += " on your own, but you can always press X to see tips or Y to change game settings.";
                 } else {
-                    levelText += "While playing, you can press X for tips or Y to change game settings.";
+                    levelText += " While playing, you can press X for tips or Y to change game settings.";
                 }
             thisBox.text = levelText;
             thisBox.AButtonText = "Play";

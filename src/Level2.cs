@@ -1476,6 +1476,7 @@ namespace PolyWobble
             gamePartData.texturePatterns = "*y";
             gamePartData.texturePatterns2 = "*RGBYOP";
             box.title = "Small Snub Icosicosidodecahedron";
+            box.text = box.title;
             gamePartData.position1 = new Vector3(2550f, 350.25f, -1250f);
             gamePartData.rotation1 = new Vector3(0.4875f, 0.4000f, 0.0875f);
             gamePartData.scale1 = new Vector3(16.63f, 16.63f, 16.63f);
@@ -1489,6 +1490,7 @@ namespace PolyWobble
             gamePartData.texturePatterns = "*y";
             gamePartData.texturePatterns2 = "*YR";
             box.title = "Great Rhombihexahedron";
+            box.text = box.title;
             gamePartData.position1 = new Vector3(2394.29f, 250.78f, -2104.71f);
             gamePartData.rotation1 = new Vector3(-0.1265f, 0.8109f, -0.6008f);
             gamePartData.scale1 = new Vector3(23.48f, 23.48f, 23.48f);
@@ -1504,6 +1506,7 @@ namespace PolyWobble
             gamePartData.texturePatterns = "*y";
             gamePartData.texturePatterns2 = "*RGBYOP";
             box.title = "Small Icosihemidodecahedron";
+            box.text = box.title;
             gamePartData.position1 = new Vector3(2481.13f, 247.75f, -217.80f);
             // Rotation angles above 2π, like 20.15, wrap to an equal smaller angle.
             gamePartData.rotation1 = new Vector3(20.1504f, 20.1504f, 20.0379f);
@@ -1519,6 +1522,7 @@ namespace PolyWobble
             gamePartData.texturePatterns = "*y";
             gamePartData.texturePatterns2 = "*YYRGOB";
             box.title = "Great Icosicosidodecahedron";
+            box.text = box.title;
             gamePartData.noCull = true;
             // 056.26 is read as 56.26. The leading zero changes nothing.
             gamePartData.position1 = new Vector3(495.88f, 056.26f, -2299.67f);
@@ -1534,6 +1538,7 @@ namespace PolyWobble
             gamePartData.texturePatterns = "*y";
             gamePartData.texturePatterns2 = "*RGBYOP";
             box.title = "Small Dodecahemicosahedron";
+            box.text = box.title;
             gamePartData.noCull = true;
             gamePartData.position1 = new Vector3(732.08f, 251.25f, -232.07f);
             gamePartData.rotation1 = new Vector3(35.8125f, 35.9250f, 35.7125f);

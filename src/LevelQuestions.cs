@@ -529,9 +529,9 @@ namespace PolyWobble
                                     correctCount = 0;
                                     tempPolyName = level.PolyList[selectedPolyInx];
                                     selectedSplit = tempPolyName.Split('|');
-                                    // On level 1, slots 3 and 5 get "an" instead of "a"; this is
+                                    // On level 1, slots 2 and 4 get "an" instead of "a"; this is
                                     // tied to the order of that level's PolyList.
-                                    if ((selectedPolyInx == 3) || (selectedPolyInx == 5))
+                                    if ((selectedPolyInx == 2) || (selectedPolyInx == 4))
                                     {
                                         if (Global.LevelInx == 1)
                                         {

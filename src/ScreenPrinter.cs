@@ -760,11 +760,11 @@ namespace PolyWobble
             if (textBoxInx != -1)
             {
                 BoxData box = level.TextBoxList[textBoxInx];
-                // A flash box is used for flash box types, for any hitCount of 1 or more, or once
+                // A flash box is used for flash box types, for a hitCount above 1, or once
                 // questions have started, except at trial end. The default of -99 from the shorter
                 // overload never forces it.
                 if ((box.boxType == tFlashBox ||
-                    hitCount > 1 || hitCount == 1 || LevelQuestions.QuestionStatus >= (int)QuestionStates.ENTER_QUESTION)
+                    hitCount > 1 || LevelQuestions.QuestionStatus >= (int)QuestionStates.ENTER_QUESTION)
                     && LevelQuestions.QuestionStatus != (int)QuestionStates.TRIAL_END)
                 {
                     SetupFlashBox(box.title, box.text, box.boxType,

@@ -74,13 +74,19 @@ namespace PolyWobble.Tests
         }
 
         [Fact]
-        public void BumpingAChasePolyhedronCountsAHit()
+        public void BumpingAChasePolyhedronShowsItsBoxAndPlayFloatsItOn()
         {
             Level level = game.OpenLevel("Flatlands");
             PolyChasePart poly = level.GameParts.OfType<PolyChasePart>().First(p => !p.polyFloating);
             Vector3 centre = poly.position1 + new Vector3(0, poly.floorHeight, 0);
             game.StandAt(centre + new Vector3(0, 0, 30), centre);
             game.Until(() => poly.hitCount > 0, 5);
+            // The first bump shows the polyhedron's own box, and it stays put until Play.
+            Assert.False(ScreenPrinter.FlashBox);
+            game.Frames(5);
+            Assert.False(poly.polyFloating);
+            game.Click(ScreenPrinter.LinesToPrint.Find(l => l.selectable && l.text == "Play"));
+            Assert.True(poly.polyFloating);
         }
     
         [Fact]
@@ -93,14 +99,12 @@ namespace PolyWobble.Tests
             LevelQuestions.QuestionStatus = 1;
             game.Until(() => LevelQuestions.QuestionStatus == QuestionStates.ENTER_WORD && ScreenPrinter.TextBox, 20);
 
-            // The player clicks the polyhedron the question names.
+            // A wrong click names the polyhedron clicked; then the player clicks the one the question names.
             string asked = GameDriver.Const<string>(typeof(LevelQuestions), "correctPolyName");
-            PolyChasePart answer = level.PolysChase.First(p => asked.Contains(p.polyName));
-            Vector3 onScreen = game.Game.GraphicsDevice.Viewport.Project(answer.position1 + new Vector3(0, answer.floorHeight, 0),
-                (Matrix)game.Field("projectionMatrix"), Camera.viewMatrix, Matrix.Identity);
-            Mouse.SetPosition((int)onScreen.X, (int)onScreen.Y);
-            game.Frames(1);
-            game.Press(Keys.Enter);
+            string wrong = asked.Contains("Octahedron") ? "Icosahedron" : "Octahedron";
+            ClickPolyhedron(level.PolysChase.First(p => p.polyName == wrong));
+            Assert.StartsWith("Try again. That is an " + wrong + ".", GameDriver.Const<string>(typeof(LevelQuestions), "questionPrefix"));
+            ClickPolyhedron(level.PolysChase.First(p => asked.Contains(p.polyName)));
             Assert.Equal(1, GameDriver.Const<int>(typeof(LevelQuestions), "correctCount"));
 
             // The level complete state shows its box, which records the time.
@@ -111,6 +115,15 @@ namespace PolyWobble.Tests
             game.Frames(2);
             Assert.InRange(Progress.mBestTime[1, 0], (int)Global.timeNow - 1, (int)Global.timeNow + 1);
             Assert.Equal("PW-Anon", Progress.mBestTimeTag[1, 0]);
+        }
+
+        void ClickPolyhedron(PolyChasePart poly)
+        {
+            Vector3 onScreen = game.Game.GraphicsDevice.Viewport.Project(poly.position1 + new Vector3(0, poly.floorHeight, 0),
+                (Matrix)game.Field("projectionMatrix"), Camera.viewMatrix, Matrix.Identity);
+            Mouse.SetPosition((int)onScreen.X, (int)onScreen.Y);
+            game.Frames(1);
+            game.Press(Keys.Enter);
         }
     }
 }

@@ -87,6 +87,38 @@ namespace PolyWobble.Tests
         }
 
         [Fact]
+        public void WormstoneGhostPolyhedraCanBeCollectedOnceTheQuestionsAreDone()
+        {
+            Guide.SimulateTrialMode = false;
+            Global.noThreats = true;
+            try
+            {
+                game.ToMainMenu(trial: false);
+                for (int i = 0; i < 5; i++)
+                    Progress.mLevelStatus[i] = 10;
+                Level level = game.OpenLevel("Wormstone Ruin");
+                // The questions are answered: the chase polyhedra merge and the ghosts turn solid.
+                LevelQuestions.MakePolywobble(level, (Matrix)game.Field("projectionMatrix"));
+                LevelQuestions.QuestionStatus = 5;
+                game.Until(() => LevelQuestions.QuestionStatus == 8, 30);
+                game.Press(Keys.Enter);
+                game.Until(() => LevelQuestions.QuestionStatus == 11, 10);
+                foreach (PolyGhostPart fancy in level.GameParts.OfType<PolyGhostPart>())
+                {
+                    game.StandAt(fancy.position1, fancy.position1 + new Vector3(0, 0, -100));
+                    game.Until(() => LevelQuestions.HaveFancy[fancy.typeInx] && ScreenPrinter.BoxUp, 5);
+                    game.Press(Keys.Enter);
+                }
+            }
+            finally
+            {
+                Global.noThreats = false;
+                Guide.SimulateTrialMode = true;
+                game.ToMainMenu();
+            }
+        }
+
+        [Fact]
         public void SkyAndInstancedTreesAreDrawnOnceEach()
         {
             Level level = game.OpenLevel("Flatlands", finishIntro: false);
