@@ -606,10 +606,10 @@ namespace PolyWobble
                             {
                                 // Each quiz has its own fail box, starting at quizFirstFailBox and
                                 // in quiz order, and its title is rewritten with the score.
-                                // quizInx is the number of questions asked, for example "You Got 7
-                                // of 9 Correct".
+                                // correctCount + wrongCount is the number of questions asked, for
+                                // example "You Got 7 of 9 Correct".
                                 BoxData tb = level.TextBoxList[quizFirstFailBox + quizNum - 1];
-                                tb.title = "You Got " + correctCount.ToString() + " of " + quizInx.ToString() + " Correct";
+                                tb.title = "You Got " + correctCount.ToString() + " of " + (correctCount + wrongCount).ToString() + " Correct";
                                 level.TextBoxList[quizFirstFailBox + quizNum - 1] = tb;
                                 ScreenPrinter.ShowTextBox(level, "Quiz" + quizNum.ToString() + "Fail");
                                 if (!Sounds.noSpeech)

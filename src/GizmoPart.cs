@@ -126,10 +126,8 @@ namespace PolyWobble
                         // Animate
                         AnimateGizmos(mesh, count, (GizmoPart)GameParts[pPart]);
 
-                        // count is incremented before the switch, so case 0 is never taken. Meshes
-                        // 1–2 draw plainly, mesh 3 takes the part texture, mesh 4 is the number
-                        // panel drawn only after actionComplete, and later meshes are skipped.
-                        count++;
+                        // Meshes 0–1 draw plainly, mesh 2 takes the part texture, mesh 3 is the
+                        // number panel drawn only after actionComplete, and later meshes are skipped.
                         switch (count)
                         {
                             case 0:
@@ -176,6 +174,7 @@ namespace PolyWobble
                                 }
                                 break;
                         }
+                        count++;
                     }
                 }
             }

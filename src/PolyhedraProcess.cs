@@ -520,11 +520,11 @@ namespace PolyWobble
                         // Rotation starts only from rest (gpRotate 0), so a poly already spinning
                         // or returning is not restarted. The latest raised poly takes over the
                         // colour cycling and its first change is delayed one interval.
-                        if (inBox == ContainmentType.Intersects && this.gpRotate == 0)
+                        if (inBox != ContainmentType.Disjoint && this.gpRotate == 0)
                         {
                             this.gpRotate = 1;
                             lastRaisedPoly = this.typeInx;
-                            AutoColorChange = false;
+                            AutoColorChange = true;
                             ColorChangeTime = Global.timeNow + ColorChangeInterval;
                         }
                     }

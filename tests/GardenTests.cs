@@ -67,25 +67,9 @@ namespace PolyWobble.Tests
         public void PassedQuizKeepsItsFlagThroughTheSettingsSaveAndLoad()
         {
             Progress.Quiz1Complete = false;
-            GizmoPart kiosk = level.GameParts.OfType<GizmoPart>().First(g => g.name == "GIZMO5");
-            StandBeside(kiosk, new Vector3(30, 0, 30));
-            game.Press(Keys.Enter);
-            game.Until(() => BotLogic.BotStatus == (int)Bot.WaitForA);
-            // Through the quiz's introduction to its first question.
-            for (int i = 0; i < 3 && BotLogic.BotStatus == (int)Bot.WaitForA; i++)
-                game.Press(Keys.Enter);
+            StartQuizOne();
             for (int question = 0; question < 10; question++)
-            {
-                game.Until(() => BotLogic.BotStatus == (int)Bot.PrepareToPose1);
-                game.Press(Keys.Enter);
-                Assert.Equal((int)Bot.PrepareToPose2, BotLogic.BotStatus);
-                // The player points at the right answer and clicks it.
-                // The right answer, or the last line ("none of these") when none is.
-                int correct = GameDriver.Const<int>(typeof(BotLogic), "correctChoice");
-                if (correct == -1)
-                    correct = GameDriver.Const<int>(typeof(BotLogic), "lastChoice");
-                game.Click(ScreenPrinter.LinesToPrint[ScreenPrinter.LinesToPrint.Count - (7 - correct)]);
-            }
+                AnswerQuizQuestion(true);
             Assert.True(Progress.Quiz1Complete);
             game.Until(() => game.Top != GameDriver.Screen("cSaveSettings"));
             Assert.Equal(GameDriver.Screen("cLevel5"), game.Top);
@@ -94,6 +78,55 @@ namespace PolyWobble.Tests
             Global.PushScreenOntoStack(GameDriver.Screen("cLoadUserSettings"));
             game.Frames(2);
             Assert.True(Progress.Quiz1Complete);
+        }
+
+        void StartQuizOne()
+        {
+            GizmoPart kiosk = level.GameParts.OfType<GizmoPart>().First(g => g.name == "GIZMO5");
+            StandBeside(kiosk, new Vector3(30, 0, 30));
+            game.Press(Keys.Enter);
+            game.Until(() => BotLogic.BotStatus == (int)Bot.WaitForA);
+            // Through the quiz's introduction to its first question.
+            for (int i = 0; i < 3 && BotLogic.BotStatus == (int)Bot.WaitForA; i++)
+                game.Press(Keys.Enter);
+        }
+
+        /// <summary>The player points at the right answer, or another line, and clicks it.</summary>
+        void AnswerQuizQuestion(bool right)
+        {
+            game.Until(() => BotLogic.BotStatus == (int)Bot.PrepareToPose1);
+            game.Press(Keys.Enter);
+            Assert.Equal((int)Bot.PrepareToPose2, BotLogic.BotStatus);
+            // The right answer, or the last line ("none of these") when none is.
+            int correct = GameDriver.Const<int>(typeof(BotLogic), "correctChoice");
+            if (correct == -1)
+                correct = GameDriver.Const<int>(typeof(BotLogic), "lastChoice");
+            int choice = right ? correct : (correct == 0 ? 1 : 0);
+            game.Click(ScreenPrinter.LinesToPrint[ScreenPrinter.LinesToPrint.Count - (7 - choice)]);
+        }
+
+        [Fact]
+        public void FailedQuizCountsTheQuestionsAsked()
+        {
+            // Quiz 1 allows no wrong answer: the second question, answered wrong, ends it.
+            StartQuizOne();
+            AnswerQuizQuestion(true);
+            AnswerQuizQuestion(false);
+            game.Until(() => ScreenPrinter.LinesToPrint.Any(l => l.text != null && l.text.StartsWith("You Got")));
+            Assert.Contains(ScreenPrinter.LinesToPrint, l => l.text == "You Got 1 of 2 Correct");
+        }
+
+        [Fact]
+        public void GardenPolyhedronInFullViewRisesAndCyclesItsColours()
+        {
+            PolyGardenPart poly = level.GameParts.OfType<PolyGardenPart>().First(p => p.name == "GARDENPOLY2");
+            game.StandAt(new Vector3(poly.position1.X, Global.eyeHeight, poly.position1.Z + 150), poly.position1);
+            game.Frames(1);
+            Assert.Equal(ContainmentType.Contains, Geometric.FrustrumContainsOBBPoints(Camera.boundingFrustrum5, poly.oBoundingBox));
+            game.Frames(2);
+            Assert.Equal(1, poly.gpRotate);
+            string pattern = poly.texturePatterns;
+            game.Until(() => poly.texturePatterns != pattern, PolyGardenPart.ColorChangeInterval + 2);
         }
 
         [Fact]
