@@ -1288,12 +1288,10 @@ namespace PolyWobble
 							&& Global.LevelInx > 1
 							&& Progress.mLevelStatus[Global.LevelInx - 1] != cAbout)
 							{
+								Sounds.StopAllCuedSounds(Global.currentLevel);
 								Global.currentLevel = null;
 								Global.ReMakeMainMenu = true;
 								Sounds.SetupMusicFade(5.0f);
-								// currentLevel is already null by this point, so this call
-								// receives null.
-								Sounds.StopAllCuedSounds(Global.currentLevel);
 								while (Global.screenStack.Peek() != cMainMenu)
 									Global.PopScreenFromStack();
 								RecordPlay.EndMovieNow(mLevel5);

@@ -1125,10 +1125,8 @@ namespace PolyWobble
                     {
                         foreach (BasicEffect effect in mesh.Effects)
                         {
-                            // The texture is taken from GameParts[i], the column index, not from
-                            // the part that supplied the model.
-                            if (GameParts[i].texture != null)
-                                effect.Texture = GameParts[i].texture;
+                            if (part.texture != null)
+                                effect.Texture = part.texture;
                             effect.World = modelTransforms[mesh.ParentBone.Index] * worldMatrix;
                             effect.View = Camera.viewMatrix;
                         }

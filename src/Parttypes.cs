@@ -239,7 +239,7 @@ namespace PolyWobble
 				{
 					Camera.setCameraPos(Camera.oldCameraPosition);
 					GamePlay.UpdateCameraAndModels(ref projectionMatrix, Global.currentLevel);
-
+					GamePlay.GameUpdatePassComplete = true;
 				}
 			}
 		}

@@ -74,6 +74,36 @@ namespace PolyWobble.Tests
         }
 
         [Fact]
+        public void ClosedBarHoldsThePlayerAndThePartsAfterItMoveOnceAFrame()
+        {
+            Global.noThreats = true;
+            try
+            {
+                Level level = game.OpenLevel("Flatlands");
+                BarPart bar = level.GameParts.OfType<BarPart>().First(b => !b.actionComplete);
+                AntPart ant = level.GameParts.OfType<AntPart>().First(a => a.partNum > bar.partNum);
+                // The ant walks on open ground while the player leans on the bar.
+                ant.position1 = new Vector3(1500, ant.position1.Y, -1500);
+                // Within the bar's box (with the placeholder rod, a small one below eye height).
+                Vector3 leaning = (bar.oBoundingBox.corner[0] + bar.oBoundingBox.corner[6]) / 2;
+                game.StandAt(leaning, leaning + new Vector3(0, 0, -100));
+                float longestStep = 0;
+                for (int i = 0; i < 30; i++)
+                {
+                    Vector3 before = ant.position1;
+                    game.Frames(1);
+                    longestStep = System.Math.Max(longestStep, Vector3.Distance(before, ant.position1));
+                }
+                Assert.Equal(leaning, Camera.cameraPosition);
+                Assert.Equal(AntPart.AntMoveAmt, longestStep, 2);
+            }
+            finally
+            {
+                Global.noThreats = false;
+            }
+        }
+
+        [Fact]
         public void BumpingAChasePolyhedronShowsItsBoxAndPlayFloatsItOn()
         {
             Level level = game.OpenLevel("Flatlands");
