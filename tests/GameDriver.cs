@@ -133,6 +133,15 @@ namespace PolyWobble.Tests
             return Global.currentLevel;
         }
 
+        /// <summary>Opens a level of the full game with every level complete; ToMainMenu() goes back to the trial.</summary>
+        internal Level OpenFullGameLevel(string menuText, bool finishIntro = true)
+        {
+            ToMainMenu(trial: false);
+            for (int i = 0; i < 5; i++)
+                Progress.mLevelStatus[i] = 10;
+            return OpenLevel(menuText, finishIntro);
+        }
+
         /// <summary>Puts the player at 'from', looking at 'target', as after walking there.</summary>
         internal void StandAt(Vector3 from, Vector3 target)
         {

@@ -19,11 +19,7 @@ namespace PolyWobble.Tests
         public GardenTests(GameDriver game)
         {
             this.game = game;
-            Guide.SimulateTrialMode = false;
-            game.ToMainMenu(trial: false);
-            for (int i = 0; i < 5; i++)
-                Progress.mLevelStatus[i] = 10;
-            level = game.OpenLevel("Poly Garden");
+            level = game.OpenFullGameLevel("Poly Garden");
         }
 
         public void Dispose()

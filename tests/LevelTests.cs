@@ -42,13 +42,9 @@ namespace PolyWobble.Tests
         [Fact]
         public void FullGameLevelsHaveTheirKeysAndLocksInPlace()
         {
-            Guide.SimulateTrialMode = false;
             try
             {
-                game.ToMainMenu(trial: false);
-                for (int i = 0; i < 5; i++)
-                    Progress.mLevelStatus[i] = 10;
-                Level level = game.OpenLevel("Wormstone Ruin", finishIntro: false);
+                Level level = game.OpenFullGameLevel("Wormstone Ruin", finishIntro: false);
                 Assert.NotEmpty(level.GameParts.OfType<KeyPart>());
                 Assert.All(level.GameParts.OfType<KeyPart>(), k => Assert.NotEqual(-600f, k.position1.Y));
                 Assert.NotEmpty(level.GameParts.OfType<LockPart>());
@@ -63,14 +59,10 @@ namespace PolyWobble.Tests
         [Fact]
         public void KillFlowerFinishesItsStrikeAfterThePlayerTurnsAway()
         {
-            Guide.SimulateTrialMode = false;
             Global.noThreats = true;
             try
             {
-                game.ToMainMenu(trial: false);
-                for (int i = 0; i < 5; i++)
-                    Progress.mLevelStatus[i] = 10;
-                Level level = game.OpenLevel("Wormstone Ruin");
+                Level level = game.OpenFullGameLevel("Wormstone Ruin");
                 Vector3 flower = level.GameParts.First(p => p.name == "KILLFLOWER1").position1;
                 game.StandAt(new Vector3(flower.X + 100, Global.eyeHeight, flower.Z), flower);
                 game.Until(() => KillFlowerPart.KillFlowerRotation > 0, 5);
@@ -89,14 +81,10 @@ namespace PolyWobble.Tests
         [Fact]
         public void WormstoneGhostPolyhedraCanBeCollectedOnceTheQuestionsAreDone()
         {
-            Guide.SimulateTrialMode = false;
             Global.noThreats = true;
             try
             {
-                game.ToMainMenu(trial: false);
-                for (int i = 0; i < 5; i++)
-                    Progress.mLevelStatus[i] = 10;
-                Level level = game.OpenLevel("Wormstone Ruin");
+                Level level = game.OpenFullGameLevel("Wormstone Ruin");
                 // The questions are answered: the chase polyhedra merge and the ghosts turn solid.
                 LevelQuestions.MakePolywobble(level, (Matrix)game.Field("projectionMatrix"));
                 LevelQuestions.QuestionStatus = 5;
