@@ -124,7 +124,9 @@ namespace PolyWobble.Tests
             SelectAndPress("mMainMenu", menuText);
             Until(() => Global.currentLevel != null);
             Frames(2);
-            for (int i = 0; finishIntro && i < 40 && LevelIntro.IntroStatus != LevelIntro.IntroComplete; i++)
+            // The intro's floats run on the game clock, so it is given clock time, not frames.
+            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+            while (finishIntro && LevelIntro.IntroStatus != LevelIntro.IntroComplete && clock.Elapsed.TotalSeconds < 30)
             {
                 if (ScreenPrinter.TextBox)
                     Press(Keys.Enter);
