@@ -97,7 +97,7 @@ namespace PolyWobble.Tests
             int correct = GameDriver.Const<int>(typeof(BotLogic), "correctChoice");
             if (correct == -1)
                 correct = GameDriver.Const<int>(typeof(BotLogic), "lastChoice");
-            int choice = right ? correct : (correct == 0 ? 1 : 0);
+            int choice = right ? correct : (correct == 1 ? 2 : 1);
             game.Click(ScreenPrinter.LinesToPrint[ScreenPrinter.LinesToPrint.Count - (7 - choice)]);
         }
 
