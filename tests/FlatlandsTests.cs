@@ -128,6 +128,9 @@ namespace PolyWobble.Tests
                 PolyChasePart.HaveChasePoly[i] = true;
             LevelQuestions.QuestionStatus = 1;
             game.Until(() => LevelQuestions.QuestionStatus == QuestionStates.ENTER_WORD && ScreenPrinter.TextBox, 20);
+            // The player waits for the polyhedra to come to rest: moving, two of them can pass in
+            // front of each other, and a click takes the first one its ray meets in list order.
+            game.Until(() => !level.PolysChase.Any(p => p.polyFloating));
 
             // A wrong click names the polyhedron clicked; then the player clicks the one the question names.
             string asked = GameDriver.Const<string>(typeof(LevelQuestions), "correctPolyName");
